@@ -60,7 +60,7 @@ namespace DTU_win7_debugger
 
 			public bool iotcfg_f;
 
-			public at_cmd_info(string _Name, string _funs, string[] _paraNames, string[] _paratype, string _class_f, string _Introduction, string[] _shouldRsp_inq, string[] _shouldRsp_set, string[] _shouldRsp_exe, int _outtime_inq, int _outtime_set, int _outtime_exe, string[][] _para, string[] _defaultPara, inq_cb_t _inq_cb, bool _show_f, bool _iotcfg_f)
+			public at_cmd_info(string _Name, string _funs, string[] _paraNames, string[] _paratype, string _class_f, string _Introduction, string[] _shouldRsp_inq, string[] _shouldRsp_set, string[] _shouldRsp_exe, int _outtime_inq, int _outtime_set, int _outtime_exe, string[][] _para, string[] _defaultPara, inq_cb_t _inq_cb = null, bool _show_f = true, bool _iotcfg_f = true)
 			{
 				Name = _Name;
 				funs = _funs;

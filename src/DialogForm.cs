@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Threading;
 using System.Drawing;
-using UartControl;
 using Timer = System.Windows.Forms.Timer;
 
 namespace DTU_win7_debugger
@@ -49,7 +48,7 @@ namespace DTU_win7_debugger
             }
         }
         public ProgressBar progress;
-        UartControl.ControlUpdate update = new ControlUpdate();
+        UartControl.ControlUpdate update = new UartControl.ControlUpdate();
         TextBox inputbox;
         Button btOK;
         public bfclose_cb_t bfclose_cb;

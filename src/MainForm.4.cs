@@ -15,8 +15,8 @@ namespace DTU_win7_debugger
         public static string nowATPwd = "";
         public static Stack<string> guidWinTitlestack = new Stack<string>();
         public static Map parasmap = null;
-        private static int inq_wait_time = 2000;
-        private static int set_wait_time = 2000;
+        private int inq_wait_time = 2000;
+        private int set_wait_time = 2000;
         public static string deviceVersion = "A600-CAT1(02A)";
 
         /// <summary>

@@ -555,13 +555,13 @@ namespace DTU_win7_debugger
                        // failure.
                        if (singlePara_set(at_info[i].Name, null, MainForm.nowATPwd) == true)
                        {
-                           stateform.label1.Text = at_info[i].Name + "成功！";
+                           stateform.stateText.Text = at_info[i].Name + "成功！";
                            Update();
                        }
                        else
                        {
                            err += at_info[i].Name + ",";
-                           stateform.label1.Text = at_info[i].Name + "失败！";
+                           stateform.stateText.Text = at_info[i].Name + "失败！";
                            Update();
                        }
                    }
@@ -603,11 +603,11 @@ namespace DTU_win7_debugger
             file_content += g_cmdBoxMQTT.AllParasSave();
             file_content += g_cmdBoxHTTP.AllParasSave();
             // The arguments are the format, formula and option command names, the JSON format box,
-            // the group box holding the formula boxes, and their name prefix: txtUartFormula
-            // matches txtUartFormula1..10 in groupBox3, and txtUART1FORMULA matches the UART1
-            // boxes in groupBox1.
-            file_content += FmtParaCmdsGet("UART0DJSONFMT", "UART0FORMULA", "UART0DJSONOPT", txtUartDtJsonFmt, groupBox3, "txtUartFormula");
-            file_content += FmtParaCmdsGet("UART1DJSONFMT", "UART1FORMULA", "UART1DJSONOPT", txtUart1DtJsonFmt, groupBox1, "txtUART1FORMULA");
+            // the group box holding the formula boxes, their name prefix, then the trigger combo
+            // and two length boxes: txtUartFormula matches txtUartFormula1..10 in groupBox3, and
+            // txtUART1FORMULA matches the UART1 boxes in groupBox1.
+            file_content += FmtParaCmdsGet("UART0DJSONFMT", "UART0FORMULA", "UART0DJSONOPT", txtUartDtJsonFmt, groupBox3, "txtUartFormula", cbtriggeru, txtLen1Uart, txtLen2Uart);
+            file_content += FmtParaCmdsGet("UART1DJSONFMT", "UART1FORMULA", "UART1DJSONOPT", txtUart1DtJsonFmt, groupBox1, "txtUART1FORMULA", cbtrigger1, txtLen1Uart1, txtLen2Uart1);
 
             SaveFileDialog spdlg = new SaveFileDialog();
             spdlg.FileName = "All_ATcmds.at";
@@ -642,11 +642,11 @@ namespace DTU_win7_debugger
             file_content += g_cmdBoxHTTP.AllCheckedParasSave();
             if (ckuartFmt.Checked)
             {
-                file_content += FmtParaCmdsGet("UART0DJSONFMT", "UART0FORMULA", "UART0DJSONOPT", txtUartDtJsonFmt, groupBox3, "txtUartFormula");
+                file_content += FmtParaCmdsGet("UART0DJSONFMT", "UART0FORMULA", "UART0DJSONOPT", txtUartDtJsonFmt, groupBox3, "txtUartFormula", cbtriggeru, txtLen1Uart, txtLen2Uart);
             }
             if (ckuart1Fmt.Checked)
             {
-                file_content += FmtParaCmdsGet("UART1DJSONFMT", "UART1FORMULA", "UART1DJSONOPT", txtUart1DtJsonFmt, groupBox1, "txtUART1FORMULA");
+                file_content += FmtParaCmdsGet("UART1DJSONFMT", "UART1FORMULA", "UART1DJSONOPT", txtUart1DtJsonFmt, groupBox1, "txtUART1FORMULA", cbtrigger1, txtLen1Uart1, txtLen2Uart1);
             }
 
             SaveFileDialog spdlg = new SaveFileDialog();

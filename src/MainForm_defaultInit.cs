@@ -2,7 +2,6 @@ using System.Net.Json;
 using System.Windows.Forms;
 using System.Drawing;
 using System.IO.Ports;
-using PELNOVEL;
 
 namespace DTU_win7_debugger {
     public partial class MainForm {
