@@ -216,10 +216,17 @@ namespace DTU_win7_debugger
         /// </summary>
         public class ControlUpdate
         {
+            /// <summary>
+            /// A control whose handle isn't made yet is served through the nearest parent that
+            /// has one.
+            /// </summary>
             void run(Control ctl, Action act)
             {
-                if (ctl.InvokeRequired)
-                    ctl.Invoke(act);
+                Control owner = ctl;
+                while (!owner.IsHandleCreated && owner.Parent != null)
+                    owner = owner.Parent;
+                if (owner.IsHandleCreated && owner.InvokeRequired)
+                    owner.Invoke(act);
                 else
                     act();
             }
