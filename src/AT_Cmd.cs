@@ -644,7 +644,7 @@ namespace DTU_win7_debugger
 						}
 						if (cmdboxs[i].paratype[j] == "sel")
 						{
-							update.UpdateText(cmdboxs[i].Cpara[j], array[j]);
+							update.combselectpair(cmdboxs[i].Cpara[j], array[j]);
 							continue;
 						}
 						if (array[j].IndexOf("\r\n") >= 0)

@@ -650,6 +650,56 @@ namespace DTU_win7_debugger
             uart.TxString(tStr);
         }
 
+        bootFromUart boot;
+
+        /// <summary>
+        /// Places the firmware upgrade controls on updatetabPage and joins them to one
+        /// bootFromUart that sends through bootTxBytes and reads through uartRxBytesLine. Its
+        /// callbacks come on worker threads.
+        /// </summary>
+        void bootInit()
+        {
+            controlAdd adder = new controlAdd();
+            Button btBin = new Button(), btState = new Button(), btStart = new Button(), btStop = new Button(), btRun = new Button();
+            Label binName = new Label();
+            ProgressBar bar = new ProgressBar();
+            TextBox log = new TextBox();
+            btBin.Location = new System.Drawing.Point(10, 8);
+            adder.Add(btBin, btBin, 0, 0, 100, 25, "选择bin文件", updatetabPage);
+            binName.AutoSize = true;
+            adder.Add(btBin, binName, 110, 6, 0, 0, "未选择bin文件", true, updatetabPage);
+            adder.Add(btBin, btState, 0, 32, 100, 25, "设备状态", updatetabPage);
+            adder.Add(btBin, btStart, 110, 32, 100, 25, "开始升级", updatetabPage);
+            adder.Add(btBin, btStop, 220, 32, 100, 25, "停止升级", updatetabPage);
+            adder.Add(btBin, btRun, 330, 32, 100, 25, "运行App", updatetabPage);
+            bar.Parent = updatetabPage;
+            bar.Location = new System.Drawing.Point(10, 66);
+            bar.Size = new System.Drawing.Size(710, 18);
+            log.Multiline = true;
+            log.ReadOnly = true;
+            log.ScrollBars = ScrollBars.Vertical;
+            adder.Add(btBin, log, 0, 84, 710, 100, "", updatetabPage);
+
+            boot = new bootFromUart((sent, total) => update.ProgressUpdate(bar, sent * 100 / total), bootTxBytes, uartRxBytesLine, uart);
+            boot.staOutputCb = (info) => update.AppendText(log, info);
+            boot.btbootStart_cbs = () => btStart.Invoke(new exe_cb(() => btStart.Enabled = false));
+            boot.btbootStart_cbe = () => btStart.Invoke(new exe_cb(() => btStart.Enabled = true));
+            btBin.Click += (sender, e) =>
+            {
+                OpenFileDialog openfile = new OpenFileDialog();
+                openfile.Filter = "bin文件(*.bin)|*.bin";
+                if (openfile.ShowDialog() == DialogResult.OK)
+                {
+                    boot.binFileName = openfile.FileName;
+                    binName.Text = System.IO.Path.GetFileName(openfile.FileName);
+                }
+            };
+            btState.Click += (sender, e) => boot.btbootDtuState();
+            btStart.Click += (sender, e) => boot.btbootStart();
+            btStop.Click += (sender, e) => boot.device_stopUpdate();
+            btRun.Click += (sender, e) => boot.bootRunApp();
+        }
+
         private int uartTxString(string tStr)
         {
             //写log

@@ -3,8 +3,8 @@
  * ETH, MQTT, HTTP) and the UART0/UART1 formula fields take reads, writes and file saves for the
  * selected tab. Device-wide actions (factory reset, restore user defaults, save as user defaults)
  * each send one AT line on a worker thread through uartTxString and wait for OK or ERROR through
- * uartRxLine. Loading all parameters walks at_info and sends each name through singlePara_set to
- * the box that owns it, while a DialogForm shows progress and aborts the worker when it closes.
+ * uartRxLine. Loading all parameters has each box read its own commands through AllParas_Inq,
+ * while a DialogForm shows progress and aborts the worker when it closes.
  * Guided setup chains guide_form dialogs, using the form name each dialog returns to pick the next
  * one.
  */
@@ -37,8 +37,8 @@ namespace DTU_win7_debugger
         /// </summary>
         bool rxlogstate = false;//not show
         /// <summary>
-        /// Table of known AT commands; singlePara_set and the load-all worker walk it by index and
-        /// match entries on Name.
+        /// Table of known AT commands; singlePara_set walks it by index and matches entries on
+        /// Name, and the load-all worker counts its inq commands.
         /// </summary>
         AT_Cmd.at_cmd_info[] at_info;
         /// <summary>
@@ -530,9 +530,9 @@ namespace DTU_win7_debugger
                 Thread.Sleep(1);            
         }
         /// <summary>
-        /// Reads every command in at_info into its box on a worker thread, with para null. A
-        /// DialogForm opened with at_info.Length * 400 shows progress; with 50 commands that gives
-        /// 20000. Failed names gather in err with a trailing comma, as in "A,B,".
+        /// Reads every inq command into its box on a worker thread: each of the six boxes reads
+        /// its own class through AllParas_Inq, all advancing the progress of one DialogForm
+        /// opened with at_info.Length * 400. The closing message names what failed.
         /// </summary>
         private void LoadAllParasTripItem_Click(object sender, EventArgs e)
         {
@@ -548,31 +548,27 @@ namespace DTU_win7_debugger
                new Action(
                () =>
                {
+                   // The boxes write to the dialog, so its handle must exist first.
+                   while (!stateform.IsHandleCreated)
+                   {
+                   }
+                   AT_Cmd[] boxes = new AT_Cmd[] { g_cmdBoxUT, g_cmdBoxUART, g_cmdBoxNETAT, g_cmdBoxETH, g_cmdBoxMQTT, g_cmdBoxHTTP };
+                   int cnt = 0, tcnt = 0;
                    int i;
                    for (i = 0; i < at_info.Length; i++)
                    {
-                       // Goes through singlePara_set, so a command claimed by no box counts as a
-                       // failure.
-                       if (singlePara_set(at_info[i].Name, null, MainForm.nowATPwd) == true)
-                       {
-                           stateform.stateText.Text = at_info[i].Name + "成功！";
-                           Update();
-                       }
-                       else
-                       {
-                           err += at_info[i].Name + ",";
-                           stateform.stateText.Text = at_info[i].Name + "失败！";
-                           Update();
-                       }
+                       if (at_info[i].funs.IndexOf("inq") >= 0)
+                           cnt++;
                    }
-                   // After a normal finish, i always equals at_info.Length, so the summary appears
-                   // unless the thread was aborted first.
-                   if (i >= at_info.Length)//读取AT指令已全部完成
+                   for (i = 0; i < boxes.Length; i++)
                    {
-                       MessageBox.Show("读取AT指令已全部完成！  " + err, "信息提示");
-
-
+                       boxes[i].err_AllParas = "";
+                       tcnt = boxes[i].AllParas_Inq(stateform, tcnt, cnt, MainForm.nowATPwd);
+                       err += boxes[i].err_AllParas;
                    }
+                   update.FormClose(stateform);
+                   // Not reached when closing the dialog aborted this thread first.
+                   MessageBox.Show("读取AT指令已全部完成！  " + err, "信息提示");
                    return;
                }
            )));

@@ -771,6 +771,7 @@ namespace DTU_win7_debugger {
             // All six must already be constructed here, because the array captures the current
             // references and a null slot would reach the form.
             this.paraShowform = new paraCfgForm(new AT_Cmd[]{g_cmdBoxUT,g_cmdBoxNETAT,g_cmdBoxUART,g_cmdBoxETH,g_cmdBoxMQTT ,g_cmdBoxHTTP});
+            this.bootInit();
         }
     }
 }
