@@ -617,7 +617,8 @@ namespace DTU_win7_debugger
             if (strHead >= 0)
             {
                 string tmpstr = response.Substring(strHead + searchStr.Length);
-                update.UpdateText(txtdJsonFmt, tmpstr.Substring(0, tmpstr.IndexOf("\"\r\n")));
+                // The device keeps the template as set, with "value=%"; the box shows "%".
+                update.UpdateText(txtdJsonFmt, tmpstr.Substring(0, tmpstr.IndexOf("\"\r\n")).Replace("value=%", "%"));
             }
 
             uartTxString(nowATPwd + "AT+" + formunalCmds[idx] + "=?\r\n");

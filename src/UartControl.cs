@@ -217,15 +217,27 @@ namespace DTU_win7_debugger
         public class ControlUpdate
         {
             /// <summary>
-            /// A control whose handle isn't made yet is served through the nearest parent that
-            /// has one.
+            /// The thread that made this, the UI thread that owns the controls.
+            /// </summary>
+            Thread ui = Thread.CurrentThread;
+
+            /// <summary>
+            /// From another thread, a control whose handle isn't made yet is served through the
+            /// nearest parent that has one, once that handle can take calls.
             /// </summary>
             void run(Control ctl, Action act)
             {
+                if (Thread.CurrentThread == ui)
+                {
+                    act();
+                    return;
+                }
                 Control owner = ctl;
                 while (!owner.IsHandleCreated && owner.Parent != null)
                     owner = owner.Parent;
-                if (owner.IsHandleCreated && owner.InvokeRequired)
+                for (int i = 0; i < 1000 && owner.IsHandleCreated && !owner.InvokeRequired; i++)
+                    Thread.Sleep(1);
+                if (owner.IsHandleCreated)
                     owner.Invoke(act);
                 else
                     act();

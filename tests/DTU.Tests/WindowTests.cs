@@ -1,0 +1,57 @@
+using System.IO;
+using System.Windows.Forms;
+using DTU_win7_debugger;
+using Xunit;
+
+public class WindowTests
+{
+    [Fact]
+    public void SaveAllThenLoadFromFileRestoresThePanels()
+    {
+        App.Drain();
+        string file = App.Dir("saved_all.at");
+        ComboBox protocol = App.Box("g_cmdBoxUT", "PROTOCOL").Cpara[0];
+        TextBox user = App.Box("g_cmdBoxMQTT", "MQTTUSER").Tpara[0];
+        TextBox formula3 = App.Get<TextBox>("txtUartFormula3");
+        App.Select(protocol, "HTTP");
+        App.Ui(() => { user.Text = "alice"; formula3.Text = "D3+1"; });
+        App.FileAnswers.Enqueue(file);
+        App.Ui(() => App.Get<ToolStripMenuItem>("SaveAllParasAsFileTripItem").PerformClick());
+        Assert.StartsWith("AT+PROTOCOL=HTTP\r\n", File.ReadAllText(file));
+
+        App.Select(protocol, "MQTT");
+        App.Ui(() => { user.Text = ""; formula3.Text = ""; });
+        App.FileAnswers.Enqueue(file);
+        App.Ui(() => App.Get<ToolStripMenuItem>("LoadParasFromFileTripItem").PerformClick());
+        Assert.Equal("HTTP", App.Value(protocol));
+        Assert.Equal("alice", App.Ui(() => user.Text));
+        Assert.Equal("D3+1", App.Ui(() => formula3.Text));
+
+        // A file that doesn't start with AT is refused.
+        File.WriteAllText(file, "hello\r\n");
+        App.FileAnswers.Enqueue(file);
+        App.Ui(() => App.Get<ToolStripMenuItem>("LoadParasFromFileTripItem").PerformClick());
+        Assert.Equal("文件格式错误！", App.Message());
+    }
+
+    [Fact]
+    public void ShowHideStateSurvivesANewParaCfgForm()
+    {
+        paraCfgForm form = App.Get<paraCfgForm>("paraShowform");
+        AT_Cmd mqtt = App.Get<AT_Cmd>("g_cmdBoxMQTT");
+        AT_Cmd[] boxes = { App.Get<AT_Cmd>("g_cmdBoxUT"), App.Get<AT_Cmd>("g_cmdBoxNETAT"), App.Get<AT_Cmd>("g_cmdBoxUART"), App.Get<AT_Cmd>("g_cmdBoxETH"), mqtt, App.Get<AT_Cmd>("g_cmdBoxHTTP") };
+        App.Click("btParaShow_Click", App.Get<Button>("btMQTTParaShow"));
+        App.Ui(() => App.Call(form, "btDeleteAll_Click", null, null));
+        App.Ui(() => App.Call(form, "btFinished_Click", null, null));
+        Assert.False(mqtt.getCmdBoxShowState("MQTTUSER"));
+
+        App.Ui(() => mqtt.cmdBoxShow("MQTTUSER"));
+        App.Ui(() => new paraCfgForm(boxes));
+        Assert.False(mqtt.getCmdBoxShowState("MQTTUSER"));
+
+        App.Ui(() => App.Call(form, "btAddall_Click", null, null));
+        App.Ui(() => App.Call(form, "btFinished_Click", null, null));
+        App.Ui(() => App.Call(form, "btCancel_Click", null, null));
+        Assert.True(mqtt.getCmdBoxShowState("MQTTUSER"));
+    }
+}
