@@ -20,7 +20,9 @@ mono stubs/dtu/bin/Debug/net48/dtu.exe "$run/device-end" stubs/dtu/device.at "$D
 pids="$pids $!"
 cd "$run"
 set +e
-xvfb-run -a -s "-screen 0 1280x1024x24" env LD_PRELOAD="$here/stubs/ptyline/ptyline.so" \
+# Mono's file dialogs open in $HOME/Desktop: a fresh home for the run.
+mkdir -p "$run/Desktop"
+xvfb-run -a -s "-screen 0 1280x1024x24" env HOME="$run" LD_PRELOAD="$here/stubs/ptyline/ptyline.so" \
     mono "$runner" "$here/tests/DTU.Tests/bin/Debug/net48/DTU.Tests.dll" -noappdomain -parallel none "$@" 2>&1 | tee "$run/xunit.log"
 set -e
 # Judged by the runner's summary: Mono may report a GDI+ fault while the process ends.
@@ -28,7 +30,7 @@ summary=$(grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*, Skipped: [0-9]
 read total errors failed skipped <<< "$(echo "$summary" | grep -o '[0-9]*' | tr '\n' ' ')"
 passed=$((${total:-0} - ${errors:-0} - ${failed:-0} - ${skipped:-0}))
 bad=$((${failed:-0} + ${errors:-0}))
-[ $passed -gt 0 ] || bad=$((bad + 1))
+[ $passed -gt 0 ] || [ $bad -gt 0 ] || bad=1
 [ $bad -eq 0 ] || { echo "--- device log (tail)"; tail -40 "$run/device.log"; }
 echo "$passed passed, $bad failed"
 [ $bad -eq 0 ]

@@ -23,6 +23,7 @@ namespace DTU_win7_debugger
         public dataRcvBytes_cb_t g_rcv_cb;
         ComboBox combCom, combBaud, combData, combStop, combParity;
         Button btOpen;
+        Thread reader;
         List<byte> rcvBuf = new List<byte>();
         ControlUpdate update = new ControlUpdate();
 
@@ -66,6 +67,7 @@ namespace DTU_win7_debugger
             if (port.IsOpen)
             {
                 port.Close();
+                reader.Join(1000);
                 btOpen.Text = "打开串口";
                 return;
             }
@@ -85,7 +87,7 @@ namespace DTU_win7_debugger
                 return;
             }
             btOpen.Text = "关闭串口";
-            Thread reader = new Thread(readLoop);
+            reader = new Thread(readLoop);
             reader.IsBackground = true;
             reader.Start();
         }

@@ -32,10 +32,9 @@ public class DeviceJobTests
         App.Click("btSetParas_Click");
 
         // With the port closed, 读取 asks for it to be opened.
-        App.Ui(() => App.Uart.port.Close());
+        App.Ui(() => App.Get<Button>("btSearchDev").PerformClick());
         App.Click("btSearchParas_Click");
         Assert.Equal("请先打开串口！", App.Message());
-        App.Ui(() => App.Get<Button>("btSearchDev").Text = "打开串口");
         App.OpenPort();
     }
 

@@ -101,7 +101,7 @@ public static class App
                 {
                     if (answers.ContainsKey(f))
                     {
-                        if ((DateTime.Now - tried[f]).TotalMilliseconds > 300)
+                        if ((DateTime.Now - tried[f]).TotalMilliseconds > 150)
                         {
                             tried[f] = DateTime.Now;
                             f.BeginInvoke(answers[f]);
@@ -156,11 +156,29 @@ public static class App
         return (T)Form.Invoke(f);
     }
 
-    /// <summary>The text of the next message box, or null when none comes in time.</summary>
+    /// <summary>
+    /// The text of the next message box, once no box is open any more; null when none comes in
+    /// time.
+    /// </summary>
     public static string Message(int timeout = 15000)
     {
         string text;
-        return Messages.TryTake(out text, timeout) ? text : null;
+        if (!Messages.TryTake(out text, timeout))
+            return null;
+        for (int i = 0; i < 200; i++)
+        {
+            try
+            {
+                if (!Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm"))
+                    break;
+            }
+            catch (InvalidOperationException)
+            {
+            }
+            Thread.Sleep(50);
+        }
+        Thread.Sleep(100);
+        return text;
     }
 
     public static void Drain()
