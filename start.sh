@@ -2,8 +2,8 @@
 # Starts the program against the DTU stand-in (stubs/dtu) on a pseudo-terminal pair made by
 # socat, and stops the pair and the device when the program exits.
 #   DTU_PORT  the program's end of the pair (default /dev/ttyUSB9, a name the port list shows)
-#   DTU_RUN   the working folder (default ./run): the program's settings files, device.log and
-#             image.bin, the firmware the stand-in received
+#   DTU_RUN   the working folder (default ./run), also the program's home: its settings files,
+#             device.log and image.bin, the firmware the stand-in received
 set -e
 cd "$(dirname "$0")"
 here=$PWD
@@ -25,7 +25,9 @@ for i in $(seq 50); do [ -e "$run/device-end" ] && break; sleep 0.1; done
 mono $dtu "$run/device-end" stubs/dtu/device.at "$run/image.bin" > "$run/device.log" 2>&1 &
 pids="$pids $!"
 cd "$run"
-prog=(env LD_PRELOAD="$here/stubs/ptyline/ptyline.so" mono "$here/$exe")
+# Mono's file dialogs open in $HOME/Desktop and refuse to save where it is missing.
+mkdir -p "$run/Desktop"
+prog=(env HOME="$run" LD_PRELOAD="$here/stubs/ptyline/ptyline.so" mono "$here/$exe")
 if [ -z "$DISPLAY" ]; then
     xvfb-run -a -s "-screen 0 1280x1024x24" "${prog[@]}"
 else
