@@ -23,10 +23,13 @@ namespace DTU_win7_debugger
             TopMost = true;
         }
         /// <summary>
-        /// Only hides the window, so the same instance can be shown again.
+        /// Only hides the window, so the same instance can be shown again; the DialogResult ends
+        /// ShowDialog as a close does, which enables the main window again (Mono leaves it disabled
+        /// after a modal form is only hidden).
         /// </summary>
         private void btClose_Click(object sender, EventArgs e)
         {
+            DialogResult = DialogResult.Cancel;
             Visible = false;
         }
 

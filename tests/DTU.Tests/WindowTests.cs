@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using DTU_win7_debugger;
 using Xunit;
@@ -32,6 +34,18 @@ public class WindowTests
         App.FileAnswers.Enqueue(file);
         App.Ui(() => App.Get<ToolStripMenuItem>("LoadParasFromFileTripItem").PerformClick());
         Assert.Equal("文件格式错误！", App.Message());
+    }
+
+    [Fact]
+    public void NoResponseHelpClosesWithItsX()
+    {
+        bool returned = false;
+        App.Form.BeginInvoke(new Action(() => { App.Get<ToolStripMenuItem>("helpDTUNoRspTripItem").PerformClick(); returned = true; }));
+        Form help = null;
+        Assert.True(App.Wait(() => (help = Application.OpenForms.OfType<helpDTUNoRspTripItemForm>().FirstOrDefault(f => f.Visible)) != null));
+        App.Ui(() => App.Call(help, "btClose_Click", null, null));
+        // The click returned and the main window takes clicks again.
+        Assert.True(App.Wait(() => returned && App.Form.Enabled));
     }
 
     [Fact]
