@@ -71,7 +71,7 @@ namespace DTU_win7_debugger {
                         new string[]{"AT指令密码(长度不超过20的字符串"},
                         new string[]{ "str"},
                         "通用参数,all",
-                        "查询设置从其他模式进入配置模式的串口帧",
+                        "查询设置AT指令密码",
                         new string[]{"OK\r\n","ERROR"},
                         new string[]{"OK\r\n","ERROR"},null,
                         this.inq_wait_time,set_wait_time,0,

@@ -67,5 +67,20 @@ public class WindowTests
         App.Ui(() => App.Call(form, "btFinished_Click", null, null));
         App.Ui(() => App.Call(form, "btCancel_Click", null, null));
         Assert.True(mqtt.getCmdBoxShowState("MQTTUSER"));
+
+        // 删除 on the start flag hides that row alone, also for a new form reading the file.
+        AT_Cmd ut = boxes[0];
+        ListBox list = (ListBox)App.Get(form, "listAddParas");
+        App.Click("btParaShow_Click", App.Get<Button>("btUTParaShow"));
+        App.Ui(() => App.Call(form, "btAddall_Click", null, null));
+        App.Ui(() => list.SelectedIndex = list.Items.IndexOf("查询设置从其他模式进入配置模式的串口帧"));
+        App.Ui(() => App.Call(form, "btDelete_Click", null, null));
+        App.Ui(() => App.Call(form, "btFinished_Click", null, null));
+        App.Ui(() => { ut.cmdBoxShow("UTCFGFLG"); new paraCfgForm(boxes); });
+        Assert.False(ut.getCmdBoxShowState("UTCFGFLG"));
+        Assert.True(ut.getCmdBoxShowState("UTATPWD"));
+        App.Ui(() => App.Call(form, "btAddall_Click", null, null));
+        App.Ui(() => App.Call(form, "btFinished_Click", null, null));
+        App.Ui(() => App.Call(form, "btCancel_Click", null, null));
     }
 }
