@@ -527,7 +527,7 @@ namespace DTU_win7_debugger
                 return false;
             }
 
-            if (idx < 0 || idx > 255)
+            if (idx < 0 || idx > 99)
             {
                 TimSendadderr += "第" + (rowidx + 1) + "行序号必须在（0-99）之间！\r\n";
                 return false;

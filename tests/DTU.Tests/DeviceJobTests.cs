@@ -113,6 +113,11 @@ public class DeviceJobTests
         App.Ui(() => { App.Get<Button>("btAddOne").PerformClick(); grid[0, 1].Value = "120"; grid[1, 1].Value = "01"; });
         cell(2, 1);
         Assert.Equal("第2行序号必须在（0-99）之间！\r\n", App.Message());
+        // So is 删除 of one, which sends nothing.
+        App.Ui(() => { App.Get<Button>("btAddOne").PerformClick(); grid[0, 1].Value = "150"; });
+        cell(3, 1);
+        Assert.Equal("第2行序号必须在（0-99）之间！\r\n", App.Message());
+        Assert.DoesNotContain("=150", App.Ui(() => App.Get<TextBox>("txtTxLog").Text));
     }
 
     [Fact]
