@@ -11,7 +11,7 @@ port=${DTU_PORT:-/dev/ttyUSB9}
 run=${DTU_RUN:-$here/run}
 exe=src/bin/Debug/net48/DTU_win7_debugger.exe
 dtu=stubs/dtu/bin/Debug/net48/dtu.exe
-if [ ! -f $exe ] || [ ! -f $dtu ] || [ -n "$(find src stubs -newer $exe -type f -not -path '*/bin/*' -not -path '*/obj/*' | head -1)" ]; then
+if [ ! -f $exe ] || [ ! -f $dtu ] || [ -n "$(find src stubs -newer $exe -type f -not -path '*/bin/*' -not -path '*/obj/*' -not -name '*.so' | head -1)" ]; then
     dotnet build src/DTU_win7_debugger.csproj -v q -nologo
     dotnet build stubs/dtu/dtu.csproj -v q -nologo
 fi
