@@ -262,7 +262,8 @@ namespace DTU_win7_debugger
 			txBytes = tb_cb;
 			txString = ts_cb;
 			rxLine = rl_cb;
-			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+			components = new Container();
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer(components);
 			timer.Interval = 100;
 			timer.Tick += shift_changed_tmr_cb;
 			timer.Start();
@@ -1059,9 +1060,8 @@ namespace DTU_win7_debugger
 								for (int k = 0; k < At_Cmds[i].para[j].Length; k++)
 								{
 									string text4 = At_Cmds[i].para[j][k].Substring(At_Cmds[i].para[j][k].IndexOf(",") + 1);
-									// Unlike para_Inq, only a prefix match is needed here, with no
-									// delimiter check after the value.
-									if (text2.IndexOf(text4) == 0)
+									// As in para_Inq, the match must be followed by ',' or "\r\n".
+									if (text2.IndexOf(text4) == 0 && (text2.Substring(text4.Length)[0] == ',' || text2.Substring(text4.Length).IndexOf("\r\n") == 0))
 									{
 										array[j] = text4;
 										text2 = text3;

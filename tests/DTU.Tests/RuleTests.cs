@@ -30,6 +30,11 @@ public class RuleTests
         Assert.Equal("256", App.Ui(() => uart0.Tpara[4].Text));
         Assert.Equal("ERR", App.Ui(() => box.ParaLoadToBox("AT+NOSUCH=1\r\n")));
         Assert.Equal("formetERR", App.Ui(() => box.ParaLoadToBox("UART0=1\r\n")));
+        // A value that only starts with a listed one picks none: the choice stays.
+        cmdBox protocol = ((cmdBox[])App.Get(box, "cmdboxs"))[Array.FindIndex(App.Get<AT_Cmd.at_cmd_info[]>("at_info"), c => c.Name == "PROTOCOL")];
+        App.Select(protocol.Cpara[0], "MQTT");
+        App.Ui(() => box.ParaLoadToBox("AT+PROTOCOL=HTTPS\r\n"));
+        Assert.Equal("MQTT", App.Value(protocol.Cpara[0]));
     }
 
     [Fact]
