@@ -181,11 +181,13 @@ namespace DTU_win7_debugger
 
         /// <summary>
         /// len excludes the trailing "\r\n" of the received line. The two bytes before it are a
-        /// CRC16, low byte first, over the payload. "error" is returned as a marker on mismatch.
-        /// The decoded text keeps its own line ending.
+        /// CRC16, low byte first, over the payload. "error" is returned as a marker on mismatch,
+        /// and for a line too short to hold a CRC. The decoded text keeps its own line ending.
         /// </summary>
         String getDecryptString(byte[] data, int len)
         {
+            if (len < 2)
+                return "error";
             //crc check
             ushort crc = stringHandle.CRC16(data, (ushort)(len - 2));
             ushort recvCrc = data[(len - 2)];
@@ -284,8 +286,8 @@ namespace DTU_win7_debugger
                 }
             }
             // A device already asking for a packet is accepted, so an interrupted update resumes
-            // at the index it requests.
-            if(getPackIndex(rxstr) >= 0)
+            // at the index it requests; a boot version not listed above is not.
+            if(rxstr.IndexOf("waiting boot ") != 0 && getPackIndex(rxstr) >= 0)
             {
                 if (staOutputCb != null)
                 {
@@ -443,7 +445,7 @@ namespace DTU_win7_debugger
             }
             try
             {
-                stream = new FileStream(binFileName, FileMode.Open);
+                stream = new FileStream(binFileName, FileMode.Open, FileAccess.Read);
                 // The file must be whole 1026-byte packets and at most 416 of them, which is
                 // 426,816 bytes.
                 if (stream.Length % (1024 + 2) != 0)
@@ -544,11 +546,17 @@ namespace DTU_win7_debugger
                 Int32 indof = -1;
                 String str = getDecryptString(rx, rx.Length - 2);
                 if (str == "error")
+                {
                     if (staOutputCb != null)
                         staOutputCb("设备响应错误，请重试！\r\n");
+                    return;
+                }
                 if (str == "unknow\r\n")
+                {
                     if (staOutputCb != null)
                         staOutputCb("设备响应错误，请重试！\r\n");
+                    return;
+                }
                 // 0 means the device waits in the boot loader, and a positive value is the packet
                 // it expects next.
                 indof = getPackIndex(str);

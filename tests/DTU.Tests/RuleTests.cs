@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using DTU_win7_debugger;
 using Xunit;
@@ -35,6 +38,29 @@ public class RuleTests
         App.Select(protocol.Cpara[0], "MQTT");
         App.Ui(() => box.ParaLoadToBox("AT+PROTOCOL=HTTPS\r\n"));
         Assert.Equal("MQTT", App.Value(protocol.Cpara[0]));
+    }
+
+    [Fact]
+    public void BootLoaderSkipsANoiseLineAndRefusesAnUnknownVersion()
+    {
+        Type type = typeof(MainForm).Assembly.GetType("DTU_win7_debugger.bootFromUart");
+        ParameterInfo[] ps = type.GetConstructors()[0].GetParameters();
+        Queue<byte[]> replies = new Queue<byte[]>();
+        Action<byte[], int> tx = (b, n) => { };
+        Func<string[], int, byte[]> rx = (e, t) => replies.Count > 0 ? replies.Dequeue() : null;
+        object boot = Activator.CreateInstance(type, null, Delegate.CreateDelegate(ps[1].ParameterType, tx.Target, tx.Method), Delegate.CreateDelegate(ps[2].ParameterType, rx.Target, rx.Method), App.Uart);
+        Func<string, byte[]> frame = (text) =>
+        {
+            byte[] body = Encoding.ASCII.GetBytes(text);
+            body = (byte[])App.Call(boot, "boot_encrypt", (byte)18, body, body.Length);
+            ushort crc = new App_string().CRC16(body, (ushort)body.Length);
+            return body.Concat(new byte[] { (byte)crc, (byte)(crc >> 8), 13, 10 }).ToArray();
+        };
+        replies.Enqueue(new byte[] { 13, 10 });
+        replies.Enqueue(frame("waiting boot hc32f460-A600\r\n"));
+        Assert.Equal(1, App.Call(boot, "device_search"));
+        replies.Enqueue(frame("waiting boot hc32f460-B700\r\n"));
+        Assert.Equal(-1, App.Call(boot, "device_search"));
     }
 
     [Fact]
