@@ -63,7 +63,7 @@ namespace DTU_win7_debugger
             // previous one, which pushes itself again when it reopens.
             MainForm.guidWinTitlestack.Push(this.Text);
             // 1 = the dialog closed before the worker reached a result, 2 = version mismatch, 3 =
-            // no response, 0 = values read. After the query it is reused to hold the bottom of the
+            // no response, or no values to read, 0 = values read. After the query it is reused to hold the bottom of the
             // last control placed, which sets the form height.
             int bad = 1;
               
@@ -128,10 +128,17 @@ namespace DTU_win7_debugger
                 txcmd(MainForm.nowATPwd + "AT+" + cmdname + "=?\r\n");
                 rcvcmd = rxcmd(new string[] { "ERROR", "OK\r\n" },2000);
                 // Cuts everything up to and including "+CMD:" so rcvcmd starts at the first value,
-                // e.g. "+X:1,\"ab\"\r\nOK\r\n" becomes "1,\"ab\"\r\nOK\r\n".
-                if (rcvcmd.IndexOf("OK")>=0)
+                // e.g. "+X:1,\"ab\"\r\nOK\r\n" becomes "1,\"ab\"\r\nOK\r\n". No reply, or one
+                // without OK, reads nothing.
+                if (rcvcmd != null && rcvcmd.IndexOf("OK")>=0)
                 {
                     rcvcmd = rcvcmd.Substring(rcvcmd.IndexOf("+"+cmdname+":")+("+"+cmdname+":").Length);
+                }
+                else
+                {
+                    bad = 3;
+                    update.FormClose(stateform);
+                    return;
                 }
                
                 bad = 0;

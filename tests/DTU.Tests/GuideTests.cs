@@ -56,4 +56,17 @@ public class GuideTests
         Assert.Empty(targets.Where(t => t != "" && !titles.Contains(t)).Distinct());
         Assert.Contains("设置HTTP请求头", targets);
     }
+
+    [Fact]
+    public void StepClosesWhenTheDeviceRefusesItsQuery()
+    {
+        App.Drain();
+        string text = new ResourceManager("DTU_win7_debugger.Properties.Resources", typeof(MainForm).Assembly).GetString("guidinfos");
+        string sent = "";
+        guide_form step = App.Ui(() => new guide_form(new Json(text)["group"][0], s => (sent = s).Length,
+            (e, t) => sent.Contains("UTVER") ? "+UTVER:\"" + MainForm.deviceVersion + "\"\r\n\r\nOK\r\n" : sent.Contains("=?") ? "\r\nERROR\r\n" : "\r\nOK\r\n"));
+        App.Ui(() => step.ShowDialog());
+        Assert.Equal("设备无响应！", App.Message());
+        Assert.Equal("", step.rststring);
+    }
 }
