@@ -127,6 +127,7 @@ namespace DTU_win7_debugger
             FileStream fs = new FileStream(fileName, FileMode.Open);
             if (fs.Length == 0)
             {
+                fs.Close();
                 messagebox_show("文件为空！");
                 return;
             }
@@ -245,9 +246,12 @@ namespace DTU_win7_debugger
                     {
                         messagebox_show("超出最大长度！");
                     }
-                    f.SetLength(0);
-                    // Hex text is ASCII, so its character count equals its byte count.
-                    f.Write(System.Text.Encoding.Default.GetBytes(msnBox.outText), 0, msnBox.outText.Length);
+                    else
+                    {
+                        f.SetLength(0);
+                        // Hex text is ASCII, so its character count equals its byte count.
+                        f.Write(System.Text.Encoding.Default.GetBytes(msnBox.outText), 0, msnBox.outText.Length);
+                    }
                 }
                 else
                 {
@@ -561,9 +565,17 @@ namespace DTU_win7_debugger
             {
                 path1 = openfile.FileName;
             }
+            else
+            {
+                return;
+            }
             if (openfile.ShowDialog() == DialogResult.OK)
             {
                 path2 = openfile.FileName;
+            }
+            else
+            {
+                return;
             }
 
             FileStream f = new FileStream(path1, FileMode.Open);

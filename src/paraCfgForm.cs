@@ -410,17 +410,26 @@ namespace DTU_win7_debugger
                 // With no resolver, the document does not fetch external DTDs or entities while
                 // loading.
                 _fcfg.XmlResolver = null;
-                _fcfg.Load("defaultcfg.xml");
-                XmlNode _fcfg_root = _fcfg.SelectSingleNode("/A600-CAT1_01_defaultcfg");
-                for (int i = 0; i < cmdBoxs.Length; i++) {
-                    string[] cmds = cmdBoxs[i].getClassCmdNames();
-                    for (int j = 0; j < cmds.Length; j++) {
-                        // Each command is stored as an element and an attribute, both named after
-                        // the command. bool.ToString() writes "True" or "False".
-                        _fcfg_root.SelectSingleNode("paraBoxesShowStates").SelectSingleNode(cmds[j]).Attributes[cmds[j]].Value = add_f[i][j].ToString();
+                try
+                {
+                    _fcfg.Load("defaultcfg.xml");
+                    XmlNode _fcfg_root = _fcfg.SelectSingleNode("/A600-CAT1_01_defaultcfg");
+                    for (int i = 0; i < cmdBoxs.Length; i++) {
+                        string[] cmds = cmdBoxs[i].getClassCmdNames();
+                        for (int j = 0; j < cmds.Length; j++) {
+                            // Each command is stored as an element and an attribute, both named after
+                            // the command. bool.ToString() writes "True" or "False".
+                            _fcfg_root.SelectSingleNode("paraBoxesShowStates").SelectSingleNode(cmds[j]).Attributes[cmds[j]].Value = add_f[i][j].ToString();
+                        }
                     }
+                    _fcfg.Save("defaultcfg.xml");
                 }
-                _fcfg.Save("defaultcfg.xml");
+                catch
+                {
+                    // A file that can't be read or lacks a command is written anew.
+                    System.IO.File.Delete("defaultcfg.xml");
+                    paraShowStateLSaveToFile();
+                }
             }
             else
             {
@@ -433,7 +442,7 @@ namespace DTU_win7_debugger
                 for (int i = 0; i < cmdBoxs.Length; i++) {
                     string[] cmds = cmdBoxs[i].getClassCmdNames();
                     for (int j = 0; j < cmds.Length; j++) {
-                        add_f[i][j] = cmdBoxs[i].getBoxDefShowState(cmds[j]);
+                        add_f[i][j] = cmdBoxs[i].getCmdBoxShowState(cmds[j]);
                         _fCfg.WriteStartElement(cmds[j]);
                         _fCfg.WriteAttributeString(cmds[j], add_f[i][j].ToString());
                         _fCfg.WriteEndElement();

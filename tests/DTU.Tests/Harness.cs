@@ -90,11 +90,16 @@ public static class App
         // Each open dialog's answer, given a moment after it shows and again while it stays open.
         Dictionary<Form, Action> answers = new Dictionary<Form, Action>();
         Dictionary<Form, DateTime> tried = new Dictionary<Form, DateTime>();
+        ConcurrentQueue<Form> answered = new ConcurrentQueue<Form>();
         for (; ; )
         {
             Thread.Sleep(30);
             Form[] forms;
             try { forms = Application.OpenForms.Cast<Form>().ToArray(); } catch { continue; }
+            // A file dialog shown again is the same form: once answered, it takes the next answer.
+            Form done;
+            while (answered.TryDequeue(out done))
+                answers.Remove(done);
             foreach (Form f in forms.Where(f => f.IsHandleCreated && f.Visible))
             {
                 try
@@ -117,12 +122,18 @@ public static class App
                     }
                     else if (type.EndsWith("CommonDialog+DialogForm") && FileAnswers.TryDequeue(out string path))
                     {
+                        // A null answer cancels the dialog.
+                        bool once = false;
                         answers[f] = () =>
                         {
+                            if (once)
+                                return;
                             List<Control> ctls = f.Controls.Cast<Control>().ToList();
                             Control label = ctls.First(c => c.Text == "File name:");
-                            ctls.OfType<ComboBox>().OrderBy(c => Math.Abs(c.Top - label.Top)).First().Text = path;
-                            ((Button)ctls.First(c => c is Button && (c.Text == "Save" || c.Text == "Open"))).PerformClick();
+                            ctls.OfType<ComboBox>().OrderBy(c => Math.Abs(c.Top - label.Top)).First().Text = path ?? "";
+                            ((Button)ctls.First(c => c is Button && (path == null ? c.Text == "Cancel" : c.Text == "Save" || c.Text == "Open"))).PerformClick();
+                            once = true;
+                            answered.Enqueue(f);
                         };
                     }
                     else if (f is DTU_win7_debugger.DialogForm && Get(f, "inputbox") != null && InputAnswers.TryDequeue(out string input))

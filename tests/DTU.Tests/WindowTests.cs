@@ -82,5 +82,35 @@ public class WindowTests
         App.Ui(() => App.Call(form, "btAddall_Click", null, null));
         App.Ui(() => App.Call(form, "btFinished_Click", null, null));
         App.Ui(() => App.Call(form, "btCancel_Click", null, null));
+
+        // A file that lacks the commands falls back to the factory defaults; 完成 writes it anew.
+        App.Drain();
+        File.WriteAllText("defaultcfg.xml", "<A600-CAT1_01_defaultcfg><paraBoxesShowStates /></A600-CAT1_01_defaultcfg>");
+        paraCfgForm fresh = App.Ui(() => new paraCfgForm(boxes));
+        Assert.Equal("defaultcfg.xml 文件错误，已经使用出厂配置！", App.Message());
+        App.Ui(() => App.Call(fresh, "btFinished_Click", null, null));
+        Assert.Contains("<MQTTUSER MQTTUSER=\"True\" />", File.ReadAllText("defaultcfg.xml"));
+        App.Ui(() => App.Call(form, "btFinished_Click", null, null));
+    }
+
+    [Fact]
+    public void FileCompareNamesTheDifferenceAndStopsOnCancel()
+    {
+        App.Drain();
+        string a = App.Dir("a.at"), b = App.Dir("b.at");
+        File.WriteAllText(a, "AT+X=1");
+        File.WriteAllText(b, "AT+X=2");
+        ToolStripMenuItem compare = App.Get<ToolStripMenuItem>("FileComperToolStripMenuItem");
+        App.FileAnswers.Enqueue(a);
+        App.FileAnswers.Enqueue(b);
+        App.Ui(() => compare.PerformClick());
+        Assert.Equal("第5个数据不相同\r\n文件1为：1\r\n文件2为：2\r\n", App.Message());
+
+        // Cancelling the first file asks for no second one and compares nothing.
+        App.FileAnswers.Enqueue(null);
+        App.FileAnswers.Enqueue(null);
+        App.Ui(() => compare.PerformClick());
+        Assert.True(App.FileAnswers.TryDequeue(out string left) && left == null);
+        Assert.Null(App.Message(500));
     }
 }
