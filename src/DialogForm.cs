@@ -169,6 +169,7 @@ namespace DTU_win7_debugger
             aliveTimeCnt++;
             if (aliveTimeCnt == aliveTime)
             {
+                aliveTimer.Stop();
                 if (bfclose_cb != null)
                 {
                     this.bfclose_cb();

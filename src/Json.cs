@@ -30,7 +30,7 @@ namespace DTU_win7_debugger
         }
 
         /// <summary>
-        /// Member count for an object, element count for an array.
+        /// Member count for an object, element count for an array, 0 for any other value.
         /// </summary>
         public int Count
         {
@@ -39,11 +39,11 @@ namespace DTU_win7_debugger
                 JsonArrayCollection array = jobj as JsonArrayCollection;
                 JsonObjectCollection objt = jobj as JsonObjectCollection;
 
-                if (array==null)
+                if (array==null && objt != null)
                 {
                     return objt.Count;
                 }
-                if (objt == null)
+                if (objt == null && array != null)
                 {
                     return array.Count;
                 }

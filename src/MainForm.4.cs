@@ -631,7 +631,7 @@ namespace DTU_win7_debugger
         private void uartTxBytes(byte[] tBytes, int cnt)
         {
             //写log
-            string logstr = System.Text.Encoding.Default.GetString(tBytes);
+            string logstr = System.Text.Encoding.Default.GetString(tBytes, 0, cnt);
             uart.TxBytes(tBytes, 0, cnt);
             update.AppendText(txtTxLog, logstr);
         }

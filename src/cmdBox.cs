@@ -230,6 +230,9 @@ namespace DTU_win7_debugger
                 }
 
             }
+            // The height follows the rows, as in ControlInit: y is the checkbox height plus every
+            // row height plus 10.
+            this.Height = y;
         }
         /*************************
          * 控件初始化，一次实例化即可
@@ -371,15 +374,15 @@ namespace DTU_win7_debugger
                 if (this.paratype[i] == "sel")
                 {
                     // A "sel" entry is matched against the option value, not the key. With no
-                    // match, or an empty list, j ends at Items.Count, and setting that index
-                    // throws ArgumentOutOfRangeException.
+                    // match, or an empty list, j ends at Items.Count and the selection stays.
                     int j = 0;
                     for (j = 0; j < this.Cpara[i].Items.Count; j++)
                     {
                         if ((this.Cpara[i].Items[j] as valuepair).value == val[i])
                             break;
                     }
-                    this.Cpara[i].SelectedIndex = j;
+                    if (j < this.Cpara[i].Items.Count)
+                        this.Cpara[i].SelectedIndex = j;
                 }
                 if (this.paratype[i] == "val" || this.paratype[i] == "str" || this.paratype[i] == "hex")
                     this.Tpara[i].Text = val[i];
