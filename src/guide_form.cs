@@ -63,8 +63,8 @@ namespace DTU_win7_debugger
             // previous one, which pushes itself again when it reopens.
             MainForm.guidWinTitlestack.Push(this.Text);
             // 1 = the dialog closed before the worker reached a result, 2 = version mismatch, 3 =
-            // no response, or no values to read, 0 = values read. After the query it is reused to hold the bottom of the
-            // last control placed, which sets the form height.
+            // no response, or no values to read, 0 = values read. After the query it is reused to
+            // hold the bottom of the last control placed, which sets the form height.
             int bad = 1;
               
                 
