@@ -123,7 +123,7 @@ namespace DTU_win7_debugger
 		/// height to the last one. Hidden boxes give up their slot. If none are visible, the height
 		/// is left as it is.
 		/// </summary>
-		private void label1_sizeChanged(object sender, EventArgs e)
+		private void this_sizeChanged(object sender, EventArgs e)
 		{
 			int offset = 5;
 			int l = -1;
@@ -180,7 +180,7 @@ namespace DTU_win7_debugger
 		private void defaultInit()
 		{
 			int height = 5;
-			int num = -1;
+			int last = -1;
 			cmdboxs = new cmdBox[At_Cmds.Length];
 			f_show = new bool[At_Cmds.Length];
 			tf_show = new bool[At_Cmds.Length];
@@ -196,7 +196,7 @@ namespace DTU_win7_debugger
 					continue;
 				}
 				nuClassCmds++;
-				num = i;
+				last = i;
 				cmdboxs[i] = new cmdBox(At_Cmds[i].Introduction, At_Cmds[i].funs, At_Cmds[i].paraNames, At_Cmds[i].paratype, At_Cmds[i].para);
 				cmdboxs[i].Parent = this;
 				cmdboxs[i].Location = new Point(shift, height);
@@ -205,11 +205,11 @@ namespace DTU_win7_debugger
 				cmdboxs[i].select.CheckedChanged += cmdboxs_selectChanged;
 				height += cmdboxs[i].Height + 2;
 			}
-			if (num >= 0)
+			if (last >= 0)
 			{
-				Height = cmdboxs[num].Location.Y + cmdboxs[num].Height + 2;
+				Height = cmdboxs[last].Location.Y + cmdboxs[last].Height + 2;
 			}
-			SizeChanged += label1_sizeChanged;
+			SizeChanged += this_sizeChanged;
 		}
 
 		/// <summary>
@@ -222,7 +222,7 @@ namespace DTU_win7_debugger
 			if (shift != t_shift)
 			{
 				t_shift = shift;
-				label1_sizeChanged(sender, e);
+				this_sizeChanged(sender, e);
 			}
 			for (int i = 0; i < At_Cmds.Length; i++)
 			{
@@ -233,7 +233,7 @@ namespace DTU_win7_debugger
 				else if (tf_show[i] != f_show[i])
 				{
 					tf_show[i] = f_show[i];
-					label1_sizeChanged(sender, e);
+					this_sizeChanged(sender, e);
 				}
 			}
 			if (chkSelectAll != null && chkSelectAll_null)
@@ -271,7 +271,6 @@ namespace DTU_win7_debugger
 
 		public bool getBoxDefShowState(string name)
 		{
-			bool @default = true;
 			for (int i = 0; i < At_Cmds.Length; i++)
 			{
 				if (name == At_Cmds[i].Name)
@@ -279,7 +278,7 @@ namespace DTU_win7_debugger
 					return At_Cmds[i].show_f;
 				}
 			}
-			return @default;
+			return true;
 		}
 
 		/// <summary>
@@ -287,7 +286,6 @@ namespace DTU_win7_debugger
 		/// </summary>
 		public bool getBoxNowShowState(string name)
 		{
-			bool @default = true;
 			for (int i = 0; i < At_Cmds.Length; i++)
 			{
 				if (name == At_Cmds[i].Name)
@@ -295,21 +293,21 @@ namespace DTU_win7_debugger
 					return f_show[i];
 				}
 			}
-			return @default;
+			return true;
 		}
 
 		public string[] getClassCmdNames()
 		{
-			string[] array = new string[nuClassCmds];
-			int num = 0;
+			string[] names = new string[nuClassCmds];
+			int n = 0;
 			for (int i = 0; i < At_Cmds.Length; i++)
 			{
 				if (At_Cmds[i].class_f.IndexOf(class_f) >= 0)
 				{
-					array[num++] = At_Cmds[i].Name;
+					names[n++] = At_Cmds[i].Name;
 				}
 			}
-			return array;
+			return names;
 		}
 
 		/// <summary>
@@ -317,7 +315,6 @@ namespace DTU_win7_debugger
 		/// </summary>
 		public bool isCmdInThis(string cmd)
 		{
-			bool result = false;
 			for (int i = 0; i < At_Cmds.Length; i++)
 			{
 				if (cmd == At_Cmds[i].Name)
@@ -325,21 +322,21 @@ namespace DTU_win7_debugger
 					return true;
 				}
 			}
-			return result;
+			return false;
 		}
 
 		public string[] getClassCmdIntroductions()
 		{
-			string[] array = new string[nuClassCmds];
-			int num = 0;
+			string[] intros = new string[nuClassCmds];
+			int n = 0;
 			for (int i = 0; i < At_Cmds.Length; i++)
 			{
 				if (At_Cmds[i].class_f.IndexOf(class_f) >= 0)
 				{
-					array[num++] = At_Cmds[i].Introduction;
+					intros[n++] = At_Cmds[i].Introduction;
 				}
 			}
-			return array;
+			return intros;
 		}
 
 		/// <summary>
@@ -423,8 +420,8 @@ namespace DTU_win7_debugger
 		/// </summary>
 		public string[] para_Inq(at_cmd_info cmd, string atpwd)
 		{
-			string[] array = new string[cmd.paratype.Length];
-			string text = "";
+			string[] values = new string[cmd.paratype.Length];
+			string rest = "";
 			if (cmd.class_f.IndexOf(class_f) < 0)
 			{
 				return null;
@@ -437,15 +434,14 @@ namespace DTU_win7_debugger
 			{
 				txString(atpwd + "AT+" + cmd.Name + "=?\r\n");
 			}
-			string text2 = rxLine(cmd.shouldRsp_inq, cmd.outtime_inq);
-			if (text2.IndexOf(cmd.shouldRsp_inq[0]) < 0)
+			string reply = rxLine(cmd.shouldRsp_inq, cmd.outtime_inq);
+			if (reply.IndexOf(cmd.shouldRsp_inq[0]) < 0)
 			{
 				return null;
 			}
-			if (text2.IndexOf("+" + cmd.Name + ":") >= 0)
+			if (reply.IndexOf("+" + cmd.Name + ":") >= 0)
 			{
-				int num = ("+" + cmd.Name + ":").Length;
-				text = text2.Substring(text2.IndexOf("+" + cmd.Name + ":") + num);
+				rest = reply.Substring(reply.IndexOf("+" + cmd.Name + ":") + ("+" + cmd.Name + ":").Length);
 			}
 			else
 			{
@@ -456,22 +452,22 @@ namespace DTU_win7_debugger
 			// and "ab".
 			for (int j = 0; j < cmd.para.Length; j++)
 			{
-				string text3 = "";
-				int num2 = -1;
-				array[j] = null;
+				string next = "";
+				int end = -1;
+				values[j] = null;
 				if (cmd.paratype[j] != "str")
 				{
-					if (text.IndexOf(",") >= 0 && j != cmd.para.Length - 1)
+					if (rest.IndexOf(",") >= 0 && j != cmd.para.Length - 1)
 					{
-						num2 = text.IndexOf(",");
-						text3 = text.Substring(num2 + 1);
+						end = rest.IndexOf(",");
+						next = rest.Substring(end + 1);
 					}
-					else if (text.IndexOf("\r\n\r\nOK\r\n") >= 0)
+					else if (rest.IndexOf("\r\n\r\nOK\r\n") >= 0)
 					{
-						num2 = text.IndexOf("\r\n\r\nOK\r\n");
-						text3 = text.Substring(num2);
+						end = rest.IndexOf("\r\n\r\nOK\r\n");
+						next = rest.Substring(end);
 					}
-					if (num2 < 0)
+					if (end < 0)
 					{
 						return null;
 					}
@@ -482,47 +478,47 @@ namespace DTU_win7_debugger
 							// Each para entry is "label,value", and only the part after the first
 							// comma is compared with the reply. The match must be followed by ','
 							// or "\r\n", so "1" does not match "10". With no match the slot stays
-							// null and the text is not advanced.
-							string text4 = cmd.para[j][k].Substring(cmd.para[j][k].IndexOf(",") + 1);
-							if (text.IndexOf(text4) == 0 && (text.Substring(text4.Length)[0] == ',' || text.Substring(text4.Length).IndexOf("\r\n") == 0))
+							// null and the rest is not advanced.
+							string value = cmd.para[j][k].Substring(cmd.para[j][k].IndexOf(",") + 1);
+							if (rest.IndexOf(value) == 0 && (rest.Substring(value.Length)[0] == ',' || rest.Substring(value.Length).IndexOf("\r\n") == 0))
 							{
-								array[j] = text4;
-								text = text3;
+								values[j] = value;
+								rest = next;
 								break;
 							}
 						}
 					}
 					if (cmd.paratype[j] == "val" || cmd.paratype[j] == "hex")
 					{
-						array[j] = text.Substring(0, num2);
-						text = text3;
+						values[j] = rest.Substring(0, end);
+						rest = next;
 					}
 				}
 				else
 				{
 					// Quoted fields: for "\"ab\",5" the quote-comma sits at 3, the rest starts at
-					// 5, and num2 becomes 2, so Substring(1, 2) gives "ab" without the quotes.
-					if (text.IndexOf("\",") >= 0 && j != cmd.para.Length - 1)
+					// 5, and end becomes 2, so Substring(1, 2) gives "ab" without the quotes.
+					if (rest.IndexOf("\",") >= 0 && j != cmd.para.Length - 1)
 					{
-						num2 = text.IndexOf("\",");
-						text3 = text.Substring(num2 + 2);
-						num2--;
+						end = rest.IndexOf("\",");
+						next = rest.Substring(end + 2);
+						end--;
 					}
-					else if (text.IndexOf("\"\r\n\r\nOK\r\n") >= 0)
+					else if (rest.IndexOf("\"\r\n\r\nOK\r\n") >= 0)
 					{
-						num2 = text.IndexOf("\"\r\n\r\nOK\r\n");
-						text3 = text.Substring(num2 + 1);
-						num2--;
+						end = rest.IndexOf("\"\r\n\r\nOK\r\n");
+						next = rest.Substring(end + 1);
+						end--;
 					}
-					if (num2 < 0)
+					if (end < 0)
 					{
 						return null;
 					}
-					array[j] = text.Substring(1, num2);
-					text = text3;
+					values[j] = rest.Substring(1, end);
+					rest = next;
 				}
 			}
-			return array;
+			return values;
 		}
 
 		public void showCheckedParas_Inq(string atpwd)
@@ -530,24 +526,24 @@ namespace DTU_win7_debugger
 			string err = "";
 			int cnt = 0;
 			int tcnt = 0;
-			int num = 0;
+			int outtime = 0;
 			for (int i = 0; i < At_Cmds.Length; i++)
 			{
 				if (At_Cmds[i].class_f.IndexOf(class_f) >= 0 && cmdboxs[i].select.Checked && cmdboxs[i].Visible)
 				{
 					cnt++;
-					num += At_Cmds[i].outtime_inq;
+					outtime += At_Cmds[i].outtime_inq;
 				}
 			}
-			DialogForm form2 = new DialogForm(num);
-			form2.title.Text = "参数查询进度";
-			form2.progress.Value = 0;
+			DialogForm stateform = new DialogForm(outtime);
+			stateform.title.Text = "参数查询进度";
+			stateform.progress.Value = 0;
 			// Worker thread. It spins until the dialog's handle exists, because ShowDialog below
 			// creates it only after Start. That way no update is aimed at the dialog before it
 			// exists.
 			ThreadStart start = delegate
 			{
-				while (!form2.IsHandleCreated)
+				while (!stateform.IsHandleCreated)
 				{
 				}
 				for (int k = 0; k < At_Cmds.Length; k++)
@@ -556,52 +552,52 @@ namespace DTU_win7_debugger
 					{
 						continue;
 					}
-					update.UpdateText(form2.stateText, "查询 " + At_Cmds[k].Name + " 中...");
-					string[] array = para_Inq(At_Cmds[k], atpwd);
-					if (array == null)
+					update.UpdateText(stateform.stateText, "查询 " + At_Cmds[k].Name + " 中...");
+					string[] values = para_Inq(At_Cmds[k], atpwd);
+					if (values == null)
 					{
 						err = err + At_Cmds[k].Introduction + " 查询失败；\r\n";
 						continue;
 					}
 					for (int l = 0; l < At_Cmds[k].paratype.Length; l++)
 					{
-						if (array[l] == "")
+						if (values[l] == "")
 						{
-							update.UpdateText(form2.stateText, "查询 " + At_Cmds[k].Name + " 失败！");
+							update.UpdateText(stateform.stateText, "查询 " + At_Cmds[k].Name + " 失败！");
 							err = err + At_Cmds[k].Name + "的第" + (l + 1) + "个参数查询为空；\r\n";
 						}
 						if (cmdboxs[k].paratype[l] == "sel")
 						{
-							update.combselectpair(cmdboxs[k].Cpara[l], array[l]);
+							update.combselectpair(cmdboxs[k].Cpara[l], values[l]);
 							continue;
 						}
-						if (array[l].IndexOf("\r\n") >= 0)
+						if (values[l].IndexOf("\r\n") >= 0)
 						{
 							update.scrollBarEn(cmdboxs[k].Tpara[l], ScrollBars.Vertical);
 						}
-						update.UpdateText(cmdboxs[k].Tpara[l], array[l]);
+						update.UpdateText(cmdboxs[k].Tpara[l], values[l]);
 					}
 					if (At_Cmds[k].inq_cb != null)
 					{
-						At_Cmds[k].inq_cb(array);
+						At_Cmds[k].inq_cb(values);
 					}
-					update.UpdateText(form2.stateText, "查询 " + At_Cmds[k].Name + " 成功！");
+					update.UpdateText(stateform.stateText, "查询 " + At_Cmds[k].Name + " 成功！");
 					tcnt++;
 					// Division by cnt happens only after a success, which implies cnt is at least
 					// 1.
-					update.ProgressUpdate(form2.progress, tcnt * 100 / cnt);
+					update.ProgressUpdate(stateform.progress, tcnt * 100 / cnt);
 				}
 				// Lets the final state text stay visible before the dialog closes.
 				Thread.Sleep(500);
-				update.FormClose(form2);
+				update.FormClose(stateform);
 			};
 			Thread th = new Thread(start);
 			// Runs when the dialog closes for any reason. Progress still at 0 means nothing
 			// succeeded, so a no-response note is added. The worker is then aborted so it stops
 			// using the port.
-			form2.bfclose_cb = delegate
+			stateform.bfclose_cb = delegate
 			{
-				if (form2.progress.Value == 0)
+				if (stateform.progress.Value == 0)
 				{
 					err += "无响应\r\n";
 				}
@@ -610,7 +606,7 @@ namespace DTU_win7_debugger
 			};
 			th.IsBackground = true;
 			th.Start();
-			form2.ShowDialog();
+			stateform.ShowDialog();
 			if (err != "")
 			{
 				err += "如有疑问可以查看串口接收日志！";
@@ -630,8 +626,8 @@ namespace DTU_win7_debugger
 				if (At_Cmds[i].class_f.IndexOf(class_f) >= 0 && At_Cmds[i].funs.IndexOf("inq") >= 0)
 				{
 					update.UpdateText(stateform.stateText, "查询 " + At_Cmds[i].Name + " 中...");
-					string[] array = para_Inq(At_Cmds[i], atpwd);
-					if (array == null)
+					string[] values = para_Inq(At_Cmds[i], atpwd);
+					if (values == null)
 					{
 						update.UpdateText(stateform.stateText, "查询 " + At_Cmds[i].Name + " 失败！");
 						err_AllParas = err_AllParas + At_Cmds[i].Introduction + " 查询失败；\r\n";
@@ -639,24 +635,24 @@ namespace DTU_win7_debugger
 					}
 					for (int j = 0; j < At_Cmds[i].paratype.Length; j++)
 					{
-						if (array[j] == "")
+						if (values[j] == "")
 						{
 							err_AllParas = err_AllParas + At_Cmds[i].Name + "的第" + (j + 1) + "个参数查询为空；\r\n";
 						}
 						if (cmdboxs[i].paratype[j] == "sel")
 						{
-							update.combselectpair(cmdboxs[i].Cpara[j], array[j]);
+							update.combselectpair(cmdboxs[i].Cpara[j], values[j]);
 							continue;
 						}
-						if (array[j].IndexOf("\r\n") >= 0)
+						if (values[j].IndexOf("\r\n") >= 0)
 						{
 							update.scrollBarEn(cmdboxs[i].Tpara[j], ScrollBars.Vertical);
 						}
-						update.UpdateText(cmdboxs[i].Tpara[j], array[j]);
+						update.UpdateText(cmdboxs[i].Tpara[j], values[j]);
 					}
 					if (At_Cmds[i].inq_cb != null)
 					{
-						At_Cmds[i].inq_cb(array);
+						At_Cmds[i].inq_cb(values);
 					}
 					update.UpdateText(stateform.stateText, "查询 " + At_Cmds[i].Name + " 成功！");
 					tcnt++;
@@ -672,7 +668,7 @@ namespace DTU_win7_debugger
 		/// </summary>
 		public bool para_Set(at_cmd_info cmd, string[] paras, string atpwd)
 		{
-			string text = "AT+" + cmd.Name + "=";
+			string text;
 			if (atpwd == null || atpwd == "")
 			{
 				text = "AT+" + cmd.Name + "=";
@@ -702,26 +698,22 @@ namespace DTU_win7_debugger
 			}
 			txString(text);
 			text = rxLine(cmd.shouldRsp_set, cmd.outtime_set);
-			if (text.IndexOf(cmd.shouldRsp_set[0]) >= 0)
-			{
-				return true;
-			}
-			return false;
+			return text.IndexOf(cmd.shouldRsp_set[0]) >= 0;
 		}
 
 		public void showCheckedParas_Set(string atpwd)
 		{
-			int num = 0;
+			int outtime = 0;
 			for (int i = 0; i < At_Cmds.Length; i++)
 			{
 				if (At_Cmds[i].class_f.IndexOf(class_f) >= 0 && cmdboxs[i].select.Checked && cmdboxs[i].Visible)
 				{
-					num += At_Cmds[i].outtime_set;
+					outtime += At_Cmds[i].outtime_set;
 				}
 			}
-			DialogForm form2 = new DialogForm(num);
-			form2.title.Text = "参数查询进度";
-			form2.progress.Value = 0;
+			DialogForm stateform = new DialogForm(outtime);
+			stateform.title.Text = "参数查询进度";
+			stateform.progress.Value = 0;
 			string err = "";
 			int cnt = 0;
 			int tcnt = 0;
@@ -750,35 +742,34 @@ namespace DTU_win7_debugger
 			}
 			ThreadStart start = delegate
 			{
-				while (!form2.IsHandleCreated)
+				while (!stateform.IsHandleCreated)
 				{
 				}
 				for (int m = 0; m < At_Cmds.Length; m++)
 				{
 					if (At_Cmds[m].class_f.IndexOf(class_f) >= 0 && cmdboxs[m].select.Checked && cmdboxs[m].Visible && At_Cmds[m].funs.IndexOf("set") >= 0)
 					{
-						update.UpdateText(form2.stateText, "设置 " + At_Cmds[m].Name + " 中...");
-						bool flag = para_Set(At_Cmds[m], parasStr[m], atpwd);
-						if (!flag)
+						update.UpdateText(stateform.stateText, "设置 " + At_Cmds[m].Name + " 中...");
+						if (!para_Set(At_Cmds[m], parasStr[m], atpwd))
 						{
-							update.UpdateText(form2.stateText, "设置 " + At_Cmds[m].Name + " 失败！");
+							update.UpdateText(stateform.stateText, "设置 " + At_Cmds[m].Name + " 失败！");
 							err = err + At_Cmds[m].Introduction + " 设置失败；\r\n";
 						}
 						else
 						{
-							update.UpdateText(form2.stateText, "设置 " + At_Cmds[m].Name + " 成功！");
+							update.UpdateText(stateform.stateText, "设置 " + At_Cmds[m].Name + " 成功！");
 							tcnt++;
-							update.ProgressUpdate(form2.progress, tcnt * 100 / cnt);
+							update.ProgressUpdate(stateform.progress, tcnt * 100 / cnt);
 						}
 					}
 				}
 				Thread.Sleep(1000);
-				update.FormClose(form2);
+				update.FormClose(stateform);
 			};
 			Thread th = new Thread(start);
-			form2.bfclose_cb = delegate
+			stateform.bfclose_cb = delegate
 			{
-				if (form2.progress.Value == 0)
+				if (stateform.progress.Value == 0)
 				{
 					err += "无响应\r\n";
 				}
@@ -786,7 +777,7 @@ namespace DTU_win7_debugger
 				Thread.Sleep(100);
 			};
 			th.Start();
-			form2.ShowDialog();
+			stateform.ShowDialog();
 			if (err != "")
 			{
 				err += "如有疑问可以查看串口接收日志！";
@@ -807,29 +798,25 @@ namespace DTU_win7_debugger
 			}
 			txString(text);
 			text = rxLine(cmd.shouldRsp_exe, cmd.outtime_exe);
-			if (text.IndexOf(cmd.shouldRsp_exe[0]) >= 0)
-			{
-				return true;
-			}
-			return false;
+			return text.IndexOf(cmd.shouldRsp_exe[0]) >= 0;
 		}
 
 		public void showCheckedParas_Exe()
 		{
-			string text = "";
+			string err = "";
 			for (int i = 0; i < At_Cmds.Length; i++)
 			{
 				// Because && short-circuits, cmd_Exe runs only for ticked, visible rows of this
 				// class. It runs synchronously on the calling thread, with no dialog.
 				if (At_Cmds[i].class_f.IndexOf(class_f) >= 0 && cmdboxs[i].select.Checked && cmdboxs[i].Visible && cmdboxs[i].funs.IndexOf("exe") >= 0 && !cmd_Exe(At_Cmds[i]))
 				{
-					text = text + At_Cmds[i].Introduction + " 执行失败；\r\n";
+					err = err + At_Cmds[i].Introduction + " 执行失败；\r\n";
 				}
 			}
-			if (text != "")
+			if (err != "")
 			{
-				text += "如有疑问可以查看串口接收日志！";
-				MessageBox.Show(text, "执行失败提示");
+				err += "如有疑问可以查看串口接收日志！";
+				MessageBox.Show(err, "执行失败提示");
 			}
 		}
 
@@ -1025,77 +1012,74 @@ namespace DTU_win7_debugger
 					{
 						continue;
 					}
-					int num = ("AT+" + At_Cmds[i].Name + "=").Length;
-					string text = cmdstr.Substring(cmdstr.IndexOf("AT+" + At_Cmds[i].Name + "=") + num);
-					string[] array = new string[At_Cmds[i].paratype.Length];
+					string text = cmdstr.Substring(cmdstr.IndexOf("AT+" + At_Cmds[i].Name + "=") + ("AT+" + At_Cmds[i].Name + "=").Length);
+					string[] values = new string[At_Cmds[i].paratype.Length];
 					// Appending "\r\nOK\r\n" makes a saved line look like a modem reply, so the
 					// same terminator search applies. For example, "AT+X=1,2\r\n" becomes
 					// "1,2\r\n\r\nOK\r\n". A line without its own trailing "\r\n" leaves the last
 					// field unfound.
-					string text2 = text + "\r\nOK\r\n";
+					string rest = text + "\r\nOK\r\n";
 					for (int j = 0; j < At_Cmds[i].para.Length; j++)
 					{
-						string text3 = "";
-						int num2 = -1;
-						array[j] = null;
+						string next = "";
+						int end = -1;
+						values[j] = null;
 						if (At_Cmds[i].paratype[j] != "str")
 						{
-							if (text2.IndexOf(",") >= 0 && j != At_Cmds[i].para.Length - 1)
+							if (rest.IndexOf(",") >= 0 && j != At_Cmds[i].para.Length - 1)
 							{
-								num2 = text2.IndexOf(",");
-								text3 = text2.Substring(num2 + 1);
+								end = rest.IndexOf(",");
+								next = rest.Substring(end + 1);
 							}
-							else if (text2.IndexOf("\r\n\r\nOK\r\n") >= 0)
+							else if (rest.IndexOf("\r\n\r\nOK\r\n") >= 0)
 							{
-								num2 = text2.IndexOf("\r\n\r\nOK\r\n");
-								text3 = text2.Substring(num2);
+								end = rest.IndexOf("\r\n\r\nOK\r\n");
+								next = rest.Substring(end);
 							}
-							if (num2 < 0)
+							if (end < 0)
 							{
-								result = "formetERR";
 								return null;
 							}
 							if (At_Cmds[i].paratype[j] == "sel")
 							{
 								for (int k = 0; k < At_Cmds[i].para[j].Length; k++)
 								{
-									string text4 = At_Cmds[i].para[j][k].Substring(At_Cmds[i].para[j][k].IndexOf(",") + 1);
+									string value = At_Cmds[i].para[j][k].Substring(At_Cmds[i].para[j][k].IndexOf(",") + 1);
 									// As in para_Inq, the match must be followed by ',' or "\r\n".
-									if (text2.IndexOf(text4) == 0 && (text2.Substring(text4.Length)[0] == ',' || text2.Substring(text4.Length).IndexOf("\r\n") == 0))
+									if (rest.IndexOf(value) == 0 && (rest.Substring(value.Length)[0] == ',' || rest.Substring(value.Length).IndexOf("\r\n") == 0))
 									{
-										array[j] = text4;
-										text2 = text3;
+										values[j] = value;
+										rest = next;
 										break;
 									}
 								}
 							}
 							if (At_Cmds[i].paratype[j] == "val" || At_Cmds[i].paratype[j] == "hex")
 							{
-								array[j] = text2.Substring(0, num2);
-								text2 = text3;
+								values[j] = rest.Substring(0, end);
+								rest = next;
 							}
 						}
 						else
 						{
-							if (text2.IndexOf("\",") >= 0 && j != At_Cmds[i].para.Length - 1)
+							if (rest.IndexOf("\",") >= 0 && j != At_Cmds[i].para.Length - 1)
 							{
-								num2 = text2.IndexOf("\",");
-								text3 = text2.Substring(num2 + 2);
-								num2--;
+								end = rest.IndexOf("\",");
+								next = rest.Substring(end + 2);
+								end--;
 							}
-							else if (text2.IndexOf("\"\r\n\r\nOK\r\n") >= 0)
+							else if (rest.IndexOf("\"\r\n\r\nOK\r\n") >= 0)
 							{
-								num2 = text2.IndexOf("\"\r\n\r\nOK\r\n");
-								text3 = text2.Substring(num2 + 1);
-								num2--;
+								end = rest.IndexOf("\"\r\n\r\nOK\r\n");
+								next = rest.Substring(end + 1);
+								end--;
 							}
-							if (num2 < 0)
+							if (end < 0)
 							{
-								result = "formetERR";
 								return null;
 							}
-							array[j] = text2.Substring(1, num2);
-							text2 = text3;
+							values[j] = rest.Substring(1, end);
+							rest = next;
 						}
 					}
 					for (int l = 0; l < At_Cmds[i].paratype.Length; l++)
@@ -1105,8 +1089,8 @@ namespace DTU_win7_debugger
 							int m;
 							for (m = 0; m < cmdboxs[i].Cpara[l].Items.Count; m++)
 							{
-								valuepair valuepair = cmdboxs[i].Cpara[l].Items[m] as valuepair;
-								if (valuepair.value == array[l])
+								valuepair item = cmdboxs[i].Cpara[l].Items[m] as valuepair;
+								if (item.value == values[l])
 								{
 									break;
 								}
@@ -1119,11 +1103,11 @@ namespace DTU_win7_debugger
 							}
 							continue;
 						}
-						if (array[l].IndexOf("\r\n") >= 0)
+						if (values[l].IndexOf("\r\n") >= 0)
 						{
 							update.scrollBarEn(cmdboxs[i].Tpara[l], ScrollBars.Vertical);
 						}
-						update.UpdateText(cmdboxs[i].Tpara[l], array[l]);
+						update.UpdateText(cmdboxs[i].Tpara[l], values[l]);
 					}
 					result = "OK";
 				}
