@@ -35,7 +35,7 @@ namespace DTU_win7_debugger
                     // The formula index in the command is 0..9, but the box suffix is 1..10. For
                     // example, "AT+UART0FORMULA=3,\"...\"" fills txtUartFormula4.
                     string boxctlname = "txtUartFormula" + (i + 1);
-                    foreach (Control control in groupBox3.Controls)
+                    foreach (Control control in grpFormulaUart0.Controls)
                     {
                         if (control.Name == boxctlname)
                         {
@@ -86,7 +86,7 @@ namespace DTU_win7_debugger
                     string tmp = atcmd.Substring(atcmd.IndexOf(URTFormulaStr) + URTFormulaStr.Length);
                     string substr = tmp.Substring(0, tmp.IndexOf("\"\r\n"));
                     string boxctlname = "txtUART1FORMULA" + (i + 1);
-                    foreach (Control control in groupBox1.Controls)
+                    foreach (Control control in grpFormulaUart1.Controls)
                     {
                         if (control.Name == boxctlname)
                         {
@@ -316,8 +316,8 @@ namespace DTU_win7_debugger
             allCmds += g_cmdBoxETH.AllParasSave();
             allCmds += g_cmdBoxMQTT.AllParasSave();
             allCmds += g_cmdBoxHTTP.AllParasSave();
-            allCmds += FmtParaCmdsGet("UART0DJSONFMT", "UART0FORMULA", "UART0DJSONOPT", txtUartDtJsonFmt, groupBox3, "txtUartFormula", cbtriggeru, txtLen1Uart, txtLen2Uart);
-            allCmds += FmtParaCmdsGet("UART1DJSONFMT", "UART1FORMULA", "UART1DJSONOPT", txtUart1DtJsonFmt, groupBox1, "txtUART1FORMULA", cbtrigger1, txtLen1Uart1, txtLen2Uart1);
+            allCmds += FmtParaCmdsGet("UART0DJSONFMT", "UART0FORMULA", "UART0DJSONOPT", txtUartDtJsonFmt, grpFormulaUart0, "txtUartFormula", cbtriggeru, txtLen1Uart, txtLen2Uart);
+            allCmds += FmtParaCmdsGet("UART1DJSONFMT", "UART1FORMULA", "UART1DJSONOPT", txtUart1DtJsonFmt, grpFormulaUart1, "txtUART1FORMULA", cbtrigger1, txtLen1Uart1, txtLen2Uart1);
 
             // The old file is deleted first because FileMode.OpenOrCreate does not truncate.
             // Without it, a shorter save would leave the tail of the previous content behind.
@@ -334,12 +334,12 @@ namespace DTU_win7_debugger
             // port.
             Environment.Exit(0);
         }
-        private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void linkWebsite_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             System.Diagnostics.Process.Start("www.devicemaker.example");
         }
 
-        private void linkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void linkShop_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             System.Diagnostics.Process.Start("http://shop.storevendor.example");
         }
@@ -440,20 +440,20 @@ namespace DTU_win7_debugger
             }
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void btManSendCntClear_Click(object sender, EventArgs e)
         {
             manSendCnt = 0;
             labelManSendCnt.Text = "发送字节数：" + manSendCnt;
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btRcvClear_Click(object sender, EventArgs e)
         {
             uart.rcvDataDelete();
             rcvCnt = 0;
             update.UpdateText(labelRcvCnt, "接收字节数：" + rcvCnt);
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void btManSendClear_Click(object sender, EventArgs e)
         {
             manSendBox.Text = "";
         }
@@ -478,9 +478,9 @@ namespace DTU_win7_debugger
             thread.Start();
         }
 
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private void timerSendChkBox_CheckedChanged(object sender, EventArgs e)
         {
-            if (checkBox1.Checked)
+            if (timerSendChkBox.Checked)
             {
                 int interval = 0;
                 try
@@ -490,7 +490,7 @@ namespace DTU_win7_debugger
                 catch
                 {
                     messagebox_show("请输入十进制数数");
-                    checkBox1.Checked = !checkBox1.Checked;
+                    timerSendChkBox.Checked = !timerSendChkBox.Checked;
                 }
                 // Covers both an explicit 0 and the parse-failure path. System.Timers.Timer
                 // rejects an interval of 0, so the timer is left off instead.
@@ -511,7 +511,7 @@ namespace DTU_win7_debugger
             }
         }
 
-        private void button4_Click(object sender, EventArgs e)
+        private void btTxClear_Click(object sender, EventArgs e)
         {
             uart.txBox.Text = "";
         }
@@ -546,15 +546,15 @@ namespace DTU_win7_debugger
             manSendBox.TextChanged += new EventHandler(manSendBox_TextChanged);
         }
 
-        private void button6_Click(object sender, EventArgs e)
+        private void btSendUpdateCode_Click(object sender, EventArgs e)
         {
             // The update code must pass the hex check before AT+UTUPDATE is sent.
-            if (!strHandle.DetectHex(textBox1.Text, false))
+            if (!strHandle.DetectHex(txtUpdateCode.Text, false))
             {
                 MessageBox.Show("代码格式错误！\r\n升级代码为十六进制字符串，每两个十六进制代表一个字节！");
                 return;
             }
-            uartTxString(nowATPwd + "AT+UTUPDATE=" + textBox1.Text + "\r\n");
+            uartTxString(nowATPwd + "AT+UTUPDATE=" + txtUpdateCode.Text + "\r\n");
         }
 
         private void FileComperToolStripMenuItem_Click(object sender, EventArgs e)
@@ -700,11 +700,11 @@ namespace DTU_win7_debugger
 
         void btUart1DtJsonFmtInq_Click(object sender, EventArgs e)
         {
-            btDtJsonFmtInq_Click(1, "txtUART1FORMULA", txtUart1DtJsonFmt, groupBox1, cbtrigger1, txtLen1Uart1, txtLen2Uart1);
+            btDtJsonFmtInq_Click(1, "txtUART1FORMULA", txtUart1DtJsonFmt, grpFormulaUart1, cbtrigger1, txtLen1Uart1, txtLen2Uart1);
         }
         void btUartDtJsonFmtInq_Click(object sender, EventArgs e)
         {
-            btDtJsonFmtInq_Click(0, "txtUartFormula", txtUartDtJsonFmt, groupBox3, cbtriggeru, txtLen1Uart, txtLen2Uart);
+            btDtJsonFmtInq_Click(0, "txtUartFormula", txtUartDtJsonFmt, grpFormulaUart0, cbtriggeru, txtLen1Uart, txtLen2Uart);
         }
         /// <summary>
         /// Builds the template, ten formula commands and trigger command in exactly the layout that
@@ -835,7 +835,7 @@ namespace DTU_win7_debugger
             {
 
             } while (get_f == false);
-            DtJsonFmtSet_Click(1, "txtUART1FORMULA", text[0], groupBox1, index, text[1], text[2]);
+            DtJsonFmtSet_Click(1, "txtUART1FORMULA", text[0], grpFormulaUart1, index, text[1], text[2]);
         }
         void btUartDtJsonFmtSet_Click(object sender, EventArgs e)
         {
@@ -856,10 +856,10 @@ namespace DTU_win7_debugger
             {
 
             } while (get_f == false);
-            DtJsonFmtSet_Click(0, "txtUartFormula", text[0], groupBox3, index, text[1], text[2]);
+            DtJsonFmtSet_Click(0, "txtUartFormula", text[0], grpFormulaUart0, index, text[1], text[2]);
         }
 
-        private void pictureBox1_Click(object sender, EventArgs e)
+        private void picDataConvert_Click(object sender, EventArgs e)
         {
             PictureBox pic = new PictureBox();
             pic.BackgroundImage = DTU_win7_debugger.Properties.Resources.数据转换;
@@ -889,10 +889,10 @@ namespace DTU_win7_debugger
             MessageBox.Show("强烈建议设置LORA参数前先读取参数，否则可能破环LORA的原来参数！");
         }
 
-        private void checkBox14_CheckedChanged(object sender, EventArgs e)
+        private void ckAllFmt_CheckedChanged(object sender, EventArgs e)
         {
             // Sets both UART format boxes together to this box's state.
-            if (checkBox14.Checked)
+            if (ckAllFmt.Checked)
             {
                 ckuartFmt.Checked = true;
                 ckuart1Fmt.Checked = true;

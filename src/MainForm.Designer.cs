@@ -33,10 +33,10 @@ namespace DTU_win7_debugger
             this.btIntoCmd = new System.Windows.Forms.Button();
             this.btReset = new System.Windows.Forms.Button();
             this.labelRcvCnt = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
-            this.button4 = new System.Windows.Forms.Button();
-            this.linkLabel1 = new System.Windows.Forms.LinkLabel();
-            this.linkLabel2 = new System.Windows.Forms.LinkLabel();
+            this.btRcvClear = new System.Windows.Forms.Button();
+            this.btTxClear = new System.Windows.Forms.Button();
+            this.linkWebsite = new System.Windows.Forms.LinkLabel();
+            this.linkShop = new System.Windows.Forms.LinkLabel();
             this.tabParaBoxes = new System.Windows.Forms.TabControl();
             this.UT_Paras = new System.Windows.Forms.TabPage();
             this.UT_SelectAll = new System.Windows.Forms.CheckBox();
@@ -72,10 +72,10 @@ namespace DTU_win7_debugger
             this.label19 = new System.Windows.Forms.Label();
             this.ckuartFmt = new System.Windows.Forms.CheckBox();
             this.ckuart1Fmt = new System.Windows.Forms.CheckBox();
-            this.checkBox14 = new System.Windows.Forms.CheckBox();
-            this.pictureBox1 = new System.Windows.Forms.PictureBox();
+            this.ckAllFmt = new System.Windows.Forms.CheckBox();
+            this.picDataConvert = new System.Windows.Forms.PictureBox();
             this.plFormula = new System.Windows.Forms.Panel();
-            this.groupBox3 = new System.Windows.Forms.GroupBox();
+            this.grpFormulaUart0 = new System.Windows.Forms.GroupBox();
             this.label42 = new System.Windows.Forms.Label();
             this.txtUartDtJsonFmt = new System.Windows.Forms.TextBox();
             this.label40 = new System.Windows.Forms.Label();
@@ -105,7 +105,7 @@ namespace DTU_win7_debugger
             this.label54 = new System.Windows.Forms.Label();
             this.txtLen2Uart = new System.Windows.Forms.TextBox();
             this.label57 = new System.Windows.Forms.Label();
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.grpFormulaUart1 = new System.Windows.Forms.GroupBox();
             this.label7 = new System.Windows.Forms.Label();
             this.txtUart1DtJsonFmt = new System.Windows.Forms.TextBox();
             this.label9 = new System.Windows.Forms.Label();
@@ -137,7 +137,7 @@ namespace DTU_win7_debugger
             this.label43 = new System.Windows.Forms.Label();
             this.tabTimeSend = new System.Windows.Forms.TabPage();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.groupBox4 = new System.Windows.Forms.GroupBox();
+            this.grpTimeSendUart0 = new System.Windows.Forms.GroupBox();
             this.chbopenUartTimSd = new System.Windows.Forms.CheckBox();
             this.label20 = new System.Windows.Forms.Label();
             this.txtrsptimuart = new System.Windows.Forms.TextBox();
@@ -147,22 +147,22 @@ namespace DTU_win7_debugger
             this.btSaveTimSdUart = new System.Windows.Forms.Button();
             this.btOptSaveUart = new System.Windows.Forms.Button();
             this.btAddOne = new System.Windows.Forms.Button();
-            this.dataGridView1 = new System.Windows.Forms.DataGridView();
-            this.groupBox5 = new System.Windows.Forms.GroupBox();
+            this.dataGridViewUart0 = new System.Windows.Forms.DataGridView();
+            this.grpTimeSendUart1 = new System.Windows.Forms.GroupBox();
             this.chbopenUart1TimSd = new System.Windows.Forms.CheckBox();
             this.label21 = new System.Windows.Forms.Label();
             this.txtrsptimlora = new System.Windows.Forms.TextBox();
             this.label59 = new System.Windows.Forms.Label();
             this.txtSendTimeUart1 = new System.Windows.Forms.TextBox();
-            this.button11 = new System.Windows.Forms.Button();
-            this.button12 = new System.Windows.Forms.Button();
+            this.btInqTimSdUart1 = new System.Windows.Forms.Button();
+            this.btSaveTimSdUart1 = new System.Windows.Forms.Button();
             this.btOptSaveUart1 = new System.Windows.Forms.Button();
-            this.button13 = new System.Windows.Forms.Button();
-            this.dataGridView2 = new System.Windows.Forms.DataGridView();
+            this.btAddOneUart1 = new System.Windows.Forms.Button();
+            this.dataGridViewUart1 = new System.Windows.Forms.DataGridView();
             this.tabPageLORA2 = new System.Windows.Forms.TabPage();
             this.label2 = new System.Windows.Forms.Label();
-            this.textBox1 = new System.Windows.Forms.TextBox();
-            this.button6 = new System.Windows.Forms.Button();
+            this.txtUpdateCode = new System.Windows.Forms.TextBox();
+            this.btSendUpdateCode = new System.Windows.Forms.Button();
             this.tabGuide = new System.Windows.Forms.TabPage();
             this.btGuide = new System.Windows.Forms.Button();
             this.tabLog = new System.Windows.Forms.TabControl();
@@ -174,10 +174,10 @@ namespace DTU_win7_debugger
             this.manSendBox = new System.Windows.Forms.TextBox();
             this.sendHexChkBox = new System.Windows.Forms.CheckBox();
             this.btManSend = new System.Windows.Forms.Button();
-            this.checkBox1 = new System.Windows.Forms.CheckBox();
+            this.timerSendChkBox = new System.Windows.Forms.CheckBox();
             this.mainSendTimeBox = new System.Windows.Forms.TextBox();
-            this.button3 = new System.Windows.Forms.Button();
-            this.button2 = new System.Windows.Forms.Button();
+            this.btManSendClear = new System.Windows.Forms.Button();
+            this.btManSendCntClear = new System.Windows.Forms.Button();
             this.labelManSendCnt = new System.Windows.Forms.Label();
             this.updatetabPage = new System.Windows.Forms.TabPage();
             this.SaveAllParasAsFileTripItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -224,12 +224,12 @@ namespace DTU_win7_debugger
             this.panelHTTP.SuspendLayout();
             this.tabPageFormula.SuspendLayout();
             this.plFormula.SuspendLayout();
-            this.groupBox3.SuspendLayout();
-            this.groupBox1.SuspendLayout();
+            this.grpFormulaUart0.SuspendLayout();
+            this.grpFormulaUart1.SuspendLayout();
             this.tabTimeSend.SuspendLayout();
             this.panel1.SuspendLayout();
-            this.groupBox4.SuspendLayout();
-            this.groupBox5.SuspendLayout();
+            this.grpTimeSendUart0.SuspendLayout();
+            this.grpTimeSendUart1.SuspendLayout();
             this.tabPageLORA2.SuspendLayout();
             this.tabGuide.SuspendLayout();
             this.tabLog.SuspendLayout();
@@ -237,9 +237,9 @@ namespace DTU_win7_debugger
             this.tabPage4.SuspendLayout();
             this.manSendtabPage.SuspendLayout();
             this.updatetabPage.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.dataGridView2)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picDataConvert)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewUart0)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewUart1)).BeginInit();
             this.SuspendLayout();
             // 
             // menuStrip1
@@ -420,45 +420,45 @@ namespace DTU_win7_debugger
             this.labelRcvCnt.TabIndex = 17;
             this.labelRcvCnt.Text = "接收字节数：0";
             // 
-            // button1
+            // btRcvClear
             // 
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Location = new System.Drawing.Point(12, 350);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(110, 26);
-            this.button1.TabIndex = 18;
-            this.button1.Text = "清除接收";
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btRcvClear.UseVisualStyleBackColor = true;
+            this.btRcvClear.Location = new System.Drawing.Point(12, 350);
+            this.btRcvClear.Name = "btRcvClear";
+            this.btRcvClear.Size = new System.Drawing.Size(110, 26);
+            this.btRcvClear.TabIndex = 18;
+            this.btRcvClear.Text = "清除接收";
+            this.btRcvClear.Click += new System.EventHandler(this.btRcvClear_Click);
             // 
-            // button4
+            // btTxClear
             // 
-            this.button4.UseVisualStyleBackColor = true;
-            this.button4.Location = new System.Drawing.Point(132, 350);
-            this.button4.Name = "button4";
-            this.button4.Size = new System.Drawing.Size(110, 26);
-            this.button4.TabIndex = 19;
-            this.button4.Text = "清除发送";
-            this.button4.Click += new System.EventHandler(this.button4_Click);
+            this.btTxClear.UseVisualStyleBackColor = true;
+            this.btTxClear.Location = new System.Drawing.Point(132, 350);
+            this.btTxClear.Name = "btTxClear";
+            this.btTxClear.Size = new System.Drawing.Size(110, 26);
+            this.btTxClear.TabIndex = 19;
+            this.btTxClear.Text = "清除发送";
+            this.btTxClear.Click += new System.EventHandler(this.btTxClear_Click);
             // 
-            // linkLabel1
+            // linkWebsite
             // 
-            this.linkLabel1.AutoSize = true;
-            this.linkLabel1.Location = new System.Drawing.Point(12, 640);
-            this.linkLabel1.Name = "linkLabel1";
-            this.linkLabel1.Size = new System.Drawing.Size(80, 12);
-            this.linkLabel1.TabIndex = 20;
-            this.linkLabel1.Text = "官方网站";
-            this.linkLabel1.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+            this.linkWebsite.AutoSize = true;
+            this.linkWebsite.Location = new System.Drawing.Point(12, 640);
+            this.linkWebsite.Name = "linkWebsite";
+            this.linkWebsite.Size = new System.Drawing.Size(80, 12);
+            this.linkWebsite.TabIndex = 20;
+            this.linkWebsite.Text = "官方网站";
+            this.linkWebsite.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkWebsite_LinkClicked);
             // 
-            // linkLabel2
+            // linkShop
             // 
-            this.linkLabel2.AutoSize = true;
-            this.linkLabel2.Location = new System.Drawing.Point(132, 640);
-            this.linkLabel2.Name = "linkLabel2";
-            this.linkLabel2.Size = new System.Drawing.Size(80, 12);
-            this.linkLabel2.TabIndex = 21;
-            this.linkLabel2.Text = "网上商店";
-            this.linkLabel2.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel2_LinkClicked);
+            this.linkShop.AutoSize = true;
+            this.linkShop.Location = new System.Drawing.Point(132, 640);
+            this.linkShop.Name = "linkShop";
+            this.linkShop.Size = new System.Drawing.Size(80, 12);
+            this.linkShop.TabIndex = 21;
+            this.linkShop.Text = "网上商店";
+            this.linkShop.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkShop_LinkClicked);
             // 
             // tabParaBoxes
             // 
@@ -783,8 +783,8 @@ namespace DTU_win7_debugger
             // 
             this.tabPageFormula.UseVisualStyleBackColor = true;
             this.tabPageFormula.Controls.Add(this.plFormula);
-            this.tabPageFormula.Controls.Add(this.pictureBox1);
-            this.tabPageFormula.Controls.Add(this.checkBox14);
+            this.tabPageFormula.Controls.Add(this.picDataConvert);
+            this.tabPageFormula.Controls.Add(this.ckAllFmt);
             this.tabPageFormula.Controls.Add(this.ckuart1Fmt);
             this.tabPageFormula.Controls.Add(this.ckuartFmt);
             this.tabPageFormula.Controls.Add(this.label19);
@@ -823,73 +823,73 @@ namespace DTU_win7_debugger
             this.ckuart1Fmt.TabIndex = 56;
             this.ckuart1Fmt.Text = "串口1";
             // 
-            // checkBox14
+            // ckAllFmt
             // 
-            this.checkBox14.AutoSize = true;
-            this.checkBox14.UseVisualStyleBackColor = true;
-            this.checkBox14.Location = new System.Drawing.Point(270, 8);
-            this.checkBox14.Name = "checkBox14";
-            this.checkBox14.Size = new System.Drawing.Size(60, 16);
-            this.checkBox14.TabIndex = 57;
-            this.checkBox14.Text = "全部";
-            this.checkBox14.CheckedChanged += new System.EventHandler(this.checkBox14_CheckedChanged);
+            this.ckAllFmt.AutoSize = true;
+            this.ckAllFmt.UseVisualStyleBackColor = true;
+            this.ckAllFmt.Location = new System.Drawing.Point(270, 8);
+            this.ckAllFmt.Name = "ckAllFmt";
+            this.ckAllFmt.Size = new System.Drawing.Size(60, 16);
+            this.ckAllFmt.TabIndex = 57;
+            this.ckAllFmt.Text = "全部";
+            this.ckAllFmt.CheckedChanged += new System.EventHandler(this.ckAllFmt_CheckedChanged);
             // 
-            // pictureBox1
+            // picDataConvert
             // 
-            this.pictureBox1.BackColor = System.Drawing.Color.LightSkyBlue;
-            this.pictureBox1.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.pictureBox1.Location = new System.Drawing.Point(690, 3);
-            this.pictureBox1.Name = "pictureBox1";
-            this.pictureBox1.Size = new System.Drawing.Size(26, 26);
-            this.pictureBox1.TabIndex = 58;
-            this.pictureBox1.Click += new System.EventHandler(this.pictureBox1_Click);
+            this.picDataConvert.BackColor = System.Drawing.Color.LightSkyBlue;
+            this.picDataConvert.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.picDataConvert.Location = new System.Drawing.Point(690, 3);
+            this.picDataConvert.Name = "picDataConvert";
+            this.picDataConvert.Size = new System.Drawing.Size(26, 26);
+            this.picDataConvert.TabIndex = 58;
+            this.picDataConvert.Click += new System.EventHandler(this.picDataConvert_Click);
             // 
             // plFormula
             // 
             this.plFormula.AutoScroll = true;
-            this.plFormula.Controls.Add(this.groupBox1);
-            this.plFormula.Controls.Add(this.groupBox3);
+            this.plFormula.Controls.Add(this.grpFormulaUart1);
+            this.plFormula.Controls.Add(this.grpFormulaUart0);
             this.plFormula.Location = new System.Drawing.Point(0, 32);
             this.plFormula.Name = "plFormula";
             this.plFormula.Size = new System.Drawing.Size(732, 362);
             this.plFormula.TabIndex = 59;
             // 
-            // groupBox3
+            // grpFormulaUart0
             // 
-            this.groupBox3.Controls.Add(this.label57);
-            this.groupBox3.Controls.Add(this.txtLen2Uart);
-            this.groupBox3.Controls.Add(this.label54);
-            this.groupBox3.Controls.Add(this.txtLen1Uart);
-            this.groupBox3.Controls.Add(this.label55);
-            this.groupBox3.Controls.Add(this.cbtriggeru);
-            this.groupBox3.Controls.Add(this.label56);
-            this.groupBox3.Controls.Add(this.txtUartFormula10);
-            this.groupBox3.Controls.Add(this.label31);
-            this.groupBox3.Controls.Add(this.txtUartFormula9);
-            this.groupBox3.Controls.Add(this.label32);
-            this.groupBox3.Controls.Add(this.txtUartFormula8);
-            this.groupBox3.Controls.Add(this.label33);
-            this.groupBox3.Controls.Add(this.txtUartFormula7);
-            this.groupBox3.Controls.Add(this.label34);
-            this.groupBox3.Controls.Add(this.txtUartFormula6);
-            this.groupBox3.Controls.Add(this.label35);
-            this.groupBox3.Controls.Add(this.txtUartFormula5);
-            this.groupBox3.Controls.Add(this.label36);
-            this.groupBox3.Controls.Add(this.txtUartFormula4);
-            this.groupBox3.Controls.Add(this.label37);
-            this.groupBox3.Controls.Add(this.txtUartFormula3);
-            this.groupBox3.Controls.Add(this.label38);
-            this.groupBox3.Controls.Add(this.txtUartFormula2);
-            this.groupBox3.Controls.Add(this.label39);
-            this.groupBox3.Controls.Add(this.txtUartFormula1);
-            this.groupBox3.Controls.Add(this.label40);
-            this.groupBox3.Controls.Add(this.txtUartDtJsonFmt);
-            this.groupBox3.Controls.Add(this.label42);
-            this.groupBox3.Location = new System.Drawing.Point(5, 3);
-            this.groupBox3.Name = "groupBox3";
-            this.groupBox3.Size = new System.Drawing.Size(350, 470);
-            this.groupBox3.TabIndex = 60;
-            this.groupBox3.Text = "串口0";
+            this.grpFormulaUart0.Controls.Add(this.label57);
+            this.grpFormulaUart0.Controls.Add(this.txtLen2Uart);
+            this.grpFormulaUart0.Controls.Add(this.label54);
+            this.grpFormulaUart0.Controls.Add(this.txtLen1Uart);
+            this.grpFormulaUart0.Controls.Add(this.label55);
+            this.grpFormulaUart0.Controls.Add(this.cbtriggeru);
+            this.grpFormulaUart0.Controls.Add(this.label56);
+            this.grpFormulaUart0.Controls.Add(this.txtUartFormula10);
+            this.grpFormulaUart0.Controls.Add(this.label31);
+            this.grpFormulaUart0.Controls.Add(this.txtUartFormula9);
+            this.grpFormulaUart0.Controls.Add(this.label32);
+            this.grpFormulaUart0.Controls.Add(this.txtUartFormula8);
+            this.grpFormulaUart0.Controls.Add(this.label33);
+            this.grpFormulaUart0.Controls.Add(this.txtUartFormula7);
+            this.grpFormulaUart0.Controls.Add(this.label34);
+            this.grpFormulaUart0.Controls.Add(this.txtUartFormula6);
+            this.grpFormulaUart0.Controls.Add(this.label35);
+            this.grpFormulaUart0.Controls.Add(this.txtUartFormula5);
+            this.grpFormulaUart0.Controls.Add(this.label36);
+            this.grpFormulaUart0.Controls.Add(this.txtUartFormula4);
+            this.grpFormulaUart0.Controls.Add(this.label37);
+            this.grpFormulaUart0.Controls.Add(this.txtUartFormula3);
+            this.grpFormulaUart0.Controls.Add(this.label38);
+            this.grpFormulaUart0.Controls.Add(this.txtUartFormula2);
+            this.grpFormulaUart0.Controls.Add(this.label39);
+            this.grpFormulaUart0.Controls.Add(this.txtUartFormula1);
+            this.grpFormulaUart0.Controls.Add(this.label40);
+            this.grpFormulaUart0.Controls.Add(this.txtUartDtJsonFmt);
+            this.grpFormulaUart0.Controls.Add(this.label42);
+            this.grpFormulaUart0.Location = new System.Drawing.Point(5, 3);
+            this.grpFormulaUart0.Name = "grpFormulaUart0";
+            this.grpFormulaUart0.Size = new System.Drawing.Size(350, 470);
+            this.grpFormulaUart0.TabIndex = 60;
+            this.grpFormulaUart0.Text = "串口0";
             // 
             // label42
             // 
@@ -1132,42 +1132,42 @@ namespace DTU_win7_debugger
             this.label57.TabIndex = 89;
             this.label57.Text = "TRIG_LEN：按长度触发；TRIG_MB03：按modbus 03应答触发";
             // 
-            // groupBox1
+            // grpFormulaUart1
             // 
-            this.groupBox1.Controls.Add(this.label43);
-            this.groupBox1.Controls.Add(this.txtLen2Uart1);
-            this.groupBox1.Controls.Add(this.label46);
-            this.groupBox1.Controls.Add(this.txtLen1Uart1);
-            this.groupBox1.Controls.Add(this.label45);
-            this.groupBox1.Controls.Add(this.cbtrigger1);
-            this.groupBox1.Controls.Add(this.label44);
-            this.groupBox1.Controls.Add(this.txtUART1FORMULA10);
-            this.groupBox1.Controls.Add(this.label14);
-            this.groupBox1.Controls.Add(this.txtUART1FORMULA9);
-            this.groupBox1.Controls.Add(this.label15);
-            this.groupBox1.Controls.Add(this.txtUART1FORMULA8);
-            this.groupBox1.Controls.Add(this.label16);
-            this.groupBox1.Controls.Add(this.txtUART1FORMULA7);
-            this.groupBox1.Controls.Add(this.label17);
-            this.groupBox1.Controls.Add(this.txtUART1FORMULA6);
-            this.groupBox1.Controls.Add(this.label18);
-            this.groupBox1.Controls.Add(this.txtUART1FORMULA5);
-            this.groupBox1.Controls.Add(this.label13);
-            this.groupBox1.Controls.Add(this.txtUART1FORMULA4);
-            this.groupBox1.Controls.Add(this.label12);
-            this.groupBox1.Controls.Add(this.txtUART1FORMULA3);
-            this.groupBox1.Controls.Add(this.label11);
-            this.groupBox1.Controls.Add(this.txtUART1FORMULA2);
-            this.groupBox1.Controls.Add(this.label10);
-            this.groupBox1.Controls.Add(this.txtUART1FORMULA1);
-            this.groupBox1.Controls.Add(this.label9);
-            this.groupBox1.Controls.Add(this.txtUart1DtJsonFmt);
-            this.groupBox1.Controls.Add(this.label7);
-            this.groupBox1.Location = new System.Drawing.Point(365, 3);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(350, 470);
-            this.groupBox1.TabIndex = 90;
-            this.groupBox1.Text = "串口1";
+            this.grpFormulaUart1.Controls.Add(this.label43);
+            this.grpFormulaUart1.Controls.Add(this.txtLen2Uart1);
+            this.grpFormulaUart1.Controls.Add(this.label46);
+            this.grpFormulaUart1.Controls.Add(this.txtLen1Uart1);
+            this.grpFormulaUart1.Controls.Add(this.label45);
+            this.grpFormulaUart1.Controls.Add(this.cbtrigger1);
+            this.grpFormulaUart1.Controls.Add(this.label44);
+            this.grpFormulaUart1.Controls.Add(this.txtUART1FORMULA10);
+            this.grpFormulaUart1.Controls.Add(this.label14);
+            this.grpFormulaUart1.Controls.Add(this.txtUART1FORMULA9);
+            this.grpFormulaUart1.Controls.Add(this.label15);
+            this.grpFormulaUart1.Controls.Add(this.txtUART1FORMULA8);
+            this.grpFormulaUart1.Controls.Add(this.label16);
+            this.grpFormulaUart1.Controls.Add(this.txtUART1FORMULA7);
+            this.grpFormulaUart1.Controls.Add(this.label17);
+            this.grpFormulaUart1.Controls.Add(this.txtUART1FORMULA6);
+            this.grpFormulaUart1.Controls.Add(this.label18);
+            this.grpFormulaUart1.Controls.Add(this.txtUART1FORMULA5);
+            this.grpFormulaUart1.Controls.Add(this.label13);
+            this.grpFormulaUart1.Controls.Add(this.txtUART1FORMULA4);
+            this.grpFormulaUart1.Controls.Add(this.label12);
+            this.grpFormulaUart1.Controls.Add(this.txtUART1FORMULA3);
+            this.grpFormulaUart1.Controls.Add(this.label11);
+            this.grpFormulaUart1.Controls.Add(this.txtUART1FORMULA2);
+            this.grpFormulaUart1.Controls.Add(this.label10);
+            this.grpFormulaUart1.Controls.Add(this.txtUART1FORMULA1);
+            this.grpFormulaUart1.Controls.Add(this.label9);
+            this.grpFormulaUart1.Controls.Add(this.txtUart1DtJsonFmt);
+            this.grpFormulaUart1.Controls.Add(this.label7);
+            this.grpFormulaUart1.Location = new System.Drawing.Point(365, 3);
+            this.grpFormulaUart1.Name = "grpFormulaUart1";
+            this.grpFormulaUart1.Size = new System.Drawing.Size(350, 470);
+            this.grpFormulaUart1.TabIndex = 90;
+            this.grpFormulaUart1.Text = "串口1";
             // 
             // label7
             // 
@@ -1423,30 +1423,30 @@ namespace DTU_win7_debugger
             // panel1
             // 
             this.panel1.AutoScroll = true;
-            this.panel1.Controls.Add(this.groupBox5);
-            this.panel1.Controls.Add(this.groupBox4);
+            this.panel1.Controls.Add(this.grpTimeSendUart1);
+            this.panel1.Controls.Add(this.grpTimeSendUart0);
             this.panel1.Location = new System.Drawing.Point(0, 0);
             this.panel1.Name = "panel1";
             this.panel1.Size = new System.Drawing.Size(732, 394);
             this.panel1.TabIndex = 121;
             // 
-            // groupBox4
+            // grpTimeSendUart0
             // 
-            this.groupBox4.Controls.Add(this.dataGridView1);
-            this.groupBox4.Controls.Add(this.btAddOne);
-            this.groupBox4.Controls.Add(this.btOptSaveUart);
-            this.groupBox4.Controls.Add(this.btSaveTimSdUart);
-            this.groupBox4.Controls.Add(this.btInqTimSdUart);
-            this.groupBox4.Controls.Add(this.txtSendTimeUart);
-            this.groupBox4.Controls.Add(this.label58);
-            this.groupBox4.Controls.Add(this.txtrsptimuart);
-            this.groupBox4.Controls.Add(this.label20);
-            this.groupBox4.Controls.Add(this.chbopenUartTimSd);
-            this.groupBox4.Location = new System.Drawing.Point(5, 3);
-            this.groupBox4.Name = "groupBox4";
-            this.groupBox4.Size = new System.Drawing.Size(355, 385);
-            this.groupBox4.TabIndex = 122;
-            this.groupBox4.Text = "串口0";
+            this.grpTimeSendUart0.Controls.Add(this.dataGridViewUart0);
+            this.grpTimeSendUart0.Controls.Add(this.btAddOne);
+            this.grpTimeSendUart0.Controls.Add(this.btOptSaveUart);
+            this.grpTimeSendUart0.Controls.Add(this.btSaveTimSdUart);
+            this.grpTimeSendUart0.Controls.Add(this.btInqTimSdUart);
+            this.grpTimeSendUart0.Controls.Add(this.txtSendTimeUart);
+            this.grpTimeSendUart0.Controls.Add(this.label58);
+            this.grpTimeSendUart0.Controls.Add(this.txtrsptimuart);
+            this.grpTimeSendUart0.Controls.Add(this.label20);
+            this.grpTimeSendUart0.Controls.Add(this.chbopenUartTimSd);
+            this.grpTimeSendUart0.Location = new System.Drawing.Point(5, 3);
+            this.grpTimeSendUart0.Name = "grpTimeSendUart0";
+            this.grpTimeSendUart0.Size = new System.Drawing.Size(355, 385);
+            this.grpTimeSendUart0.TabIndex = 122;
+            this.grpTimeSendUart0.Text = "串口0";
             // 
             // chbopenUartTimSd
             // 
@@ -1530,38 +1530,38 @@ namespace DTU_win7_debugger
             this.btAddOne.Text = "增加一行";
             this.btAddOne.Click += new System.EventHandler(this.btAddOne_Click);
             // 
-            // dataGridView1
+            // dataGridViewUart0
             // 
-            this.dataGridView1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.dataGridView1.RowHeadersVisible = false;
-            this.dataGridView1.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.dataGridViewUart0.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dataGridViewUart0.RowHeadersVisible = false;
+            this.dataGridViewUart0.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.dataIdx,
             this.Column2,
             this.AddData,
             this.delete});
-            this.dataGridView1.Location = new System.Drawing.Point(10, 100);
-            this.dataGridView1.Name = "dataGridView1";
-            this.dataGridView1.Size = new System.Drawing.Size(335, 275);
-            this.dataGridView1.TabIndex = 132;
-            this.dataGridView1.RowsAdded += new System.Windows.Forms.DataGridViewRowsAddedEventHandler(this.dataGridView_RowsAdded);
+            this.dataGridViewUart0.Location = new System.Drawing.Point(10, 100);
+            this.dataGridViewUart0.Name = "dataGridViewUart0";
+            this.dataGridViewUart0.Size = new System.Drawing.Size(335, 275);
+            this.dataGridViewUart0.TabIndex = 132;
+            this.dataGridViewUart0.RowsAdded += new System.Windows.Forms.DataGridViewRowsAddedEventHandler(this.dataGridView_RowsAdded);
             // 
-            // groupBox5
+            // grpTimeSendUart1
             // 
-            this.groupBox5.Controls.Add(this.dataGridView2);
-            this.groupBox5.Controls.Add(this.button13);
-            this.groupBox5.Controls.Add(this.btOptSaveUart1);
-            this.groupBox5.Controls.Add(this.button12);
-            this.groupBox5.Controls.Add(this.button11);
-            this.groupBox5.Controls.Add(this.txtSendTimeUart1);
-            this.groupBox5.Controls.Add(this.label59);
-            this.groupBox5.Controls.Add(this.txtrsptimlora);
-            this.groupBox5.Controls.Add(this.label21);
-            this.groupBox5.Controls.Add(this.chbopenUart1TimSd);
-            this.groupBox5.Location = new System.Drawing.Point(368, 3);
-            this.groupBox5.Name = "groupBox5";
-            this.groupBox5.Size = new System.Drawing.Size(355, 385);
-            this.groupBox5.TabIndex = 133;
-            this.groupBox5.Text = "串口1";
+            this.grpTimeSendUart1.Controls.Add(this.dataGridViewUart1);
+            this.grpTimeSendUart1.Controls.Add(this.btAddOneUart1);
+            this.grpTimeSendUart1.Controls.Add(this.btOptSaveUart1);
+            this.grpTimeSendUart1.Controls.Add(this.btSaveTimSdUart1);
+            this.grpTimeSendUart1.Controls.Add(this.btInqTimSdUart1);
+            this.grpTimeSendUart1.Controls.Add(this.txtSendTimeUart1);
+            this.grpTimeSendUart1.Controls.Add(this.label59);
+            this.grpTimeSendUart1.Controls.Add(this.txtrsptimlora);
+            this.grpTimeSendUart1.Controls.Add(this.label21);
+            this.grpTimeSendUart1.Controls.Add(this.chbopenUart1TimSd);
+            this.grpTimeSendUart1.Location = new System.Drawing.Point(368, 3);
+            this.grpTimeSendUart1.Name = "grpTimeSendUart1";
+            this.grpTimeSendUart1.Size = new System.Drawing.Size(355, 385);
+            this.grpTimeSendUart1.TabIndex = 133;
+            this.grpTimeSendUart1.Text = "串口1";
             // 
             // chbopenUart1TimSd
             // 
@@ -1605,25 +1605,25 @@ namespace DTU_win7_debugger
             this.txtSendTimeUart1.Size = new System.Drawing.Size(70, 21);
             this.txtSendTimeUart1.TabIndex = 138;
             // 
-            // button11
+            // btInqTimSdUart1
             // 
-            this.button11.UseVisualStyleBackColor = true;
-            this.button11.Location = new System.Drawing.Point(10, 70);
-            this.button11.Name = "button11";
-            this.button11.Size = new System.Drawing.Size(75, 23);
-            this.button11.TabIndex = 139;
-            this.button11.Text = "查询";
-            this.button11.Click += new System.EventHandler(this.btInqTimSd_Click);
+            this.btInqTimSdUart1.UseVisualStyleBackColor = true;
+            this.btInqTimSdUart1.Location = new System.Drawing.Point(10, 70);
+            this.btInqTimSdUart1.Name = "btInqTimSdUart1";
+            this.btInqTimSdUart1.Size = new System.Drawing.Size(75, 23);
+            this.btInqTimSdUart1.TabIndex = 139;
+            this.btInqTimSdUart1.Text = "查询";
+            this.btInqTimSdUart1.Click += new System.EventHandler(this.btInqTimSd_Click);
             // 
-            // button12
+            // btSaveTimSdUart1
             // 
-            this.button12.UseVisualStyleBackColor = true;
-            this.button12.Location = new System.Drawing.Point(95, 70);
-            this.button12.Name = "button12";
-            this.button12.Size = new System.Drawing.Size(75, 23);
-            this.button12.TabIndex = 140;
-            this.button12.Text = "保存全部";
-            this.button12.Click += new System.EventHandler(this.btSaveTimSd_Click);
+            this.btSaveTimSdUart1.UseVisualStyleBackColor = true;
+            this.btSaveTimSdUart1.Location = new System.Drawing.Point(95, 70);
+            this.btSaveTimSdUart1.Name = "btSaveTimSdUart1";
+            this.btSaveTimSdUart1.Size = new System.Drawing.Size(75, 23);
+            this.btSaveTimSdUart1.TabIndex = 140;
+            this.btSaveTimSdUart1.Text = "保存全部";
+            this.btSaveTimSdUart1.Click += new System.EventHandler(this.btSaveTimSd_Click);
             // 
             // btOptSaveUart1
             // 
@@ -1635,36 +1635,36 @@ namespace DTU_win7_debugger
             this.btOptSaveUart1.Text = "保存选项";
             this.btOptSaveUart1.Click += new System.EventHandler(this.btOptSave_Click);
             // 
-            // button13
+            // btAddOneUart1
             // 
-            this.button13.UseVisualStyleBackColor = true;
-            this.button13.Location = new System.Drawing.Point(265, 70);
-            this.button13.Name = "button13";
-            this.button13.Size = new System.Drawing.Size(75, 23);
-            this.button13.TabIndex = 142;
-            this.button13.Text = "增加一行";
-            this.button13.Click += new System.EventHandler(this.btAddOne_Click);
+            this.btAddOneUart1.UseVisualStyleBackColor = true;
+            this.btAddOneUart1.Location = new System.Drawing.Point(265, 70);
+            this.btAddOneUart1.Name = "btAddOneUart1";
+            this.btAddOneUart1.Size = new System.Drawing.Size(75, 23);
+            this.btAddOneUart1.TabIndex = 142;
+            this.btAddOneUart1.Text = "增加一行";
+            this.btAddOneUart1.Click += new System.EventHandler(this.btAddOne_Click);
             // 
-            // dataGridView2
+            // dataGridViewUart1
             // 
-            this.dataGridView2.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.dataGridView2.RowHeadersVisible = false;
-            this.dataGridView2.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.dataGridViewUart1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dataGridViewUart1.RowHeadersVisible = false;
+            this.dataGridViewUart1.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.dataGridViewTextBoxColumn1,
             this.dataGridViewTextBoxColumn2,
             this.dataGridViewButtonColumn1,
             this.dataGridViewButtonColumn2});
-            this.dataGridView2.Location = new System.Drawing.Point(10, 100);
-            this.dataGridView2.Name = "dataGridView2";
-            this.dataGridView2.Size = new System.Drawing.Size(335, 275);
-            this.dataGridView2.TabIndex = 143;
-            this.dataGridView2.RowsAdded += new System.Windows.Forms.DataGridViewRowsAddedEventHandler(this.dataGridView_RowsAdded);
+            this.dataGridViewUart1.Location = new System.Drawing.Point(10, 100);
+            this.dataGridViewUart1.Name = "dataGridViewUart1";
+            this.dataGridViewUart1.Size = new System.Drawing.Size(335, 275);
+            this.dataGridViewUart1.TabIndex = 143;
+            this.dataGridViewUart1.RowsAdded += new System.Windows.Forms.DataGridViewRowsAddedEventHandler(this.dataGridView_RowsAdded);
             // 
             // tabPageLORA2
             // 
             this.tabPageLORA2.UseVisualStyleBackColor = true;
-            this.tabPageLORA2.Controls.Add(this.button6);
-            this.tabPageLORA2.Controls.Add(this.textBox1);
+            this.tabPageLORA2.Controls.Add(this.btSendUpdateCode);
+            this.tabPageLORA2.Controls.Add(this.txtUpdateCode);
             this.tabPageLORA2.Controls.Add(this.label2);
             this.tabPageLORA2.Location = new System.Drawing.Point(4, 22);
             this.tabPageLORA2.Name = "tabPageLORA2";
@@ -1681,22 +1681,22 @@ namespace DTU_win7_debugger
             this.label2.TabIndex = 145;
             this.label2.Text = "升级代码(十六进制字符串)：";
             // 
-            // textBox1
+            // txtUpdateCode
             // 
-            this.textBox1.Location = new System.Drawing.Point(10, 35);
-            this.textBox1.Name = "textBox1";
-            this.textBox1.Size = new System.Drawing.Size(500, 21);
-            this.textBox1.TabIndex = 146;
+            this.txtUpdateCode.Location = new System.Drawing.Point(10, 35);
+            this.txtUpdateCode.Name = "txtUpdateCode";
+            this.txtUpdateCode.Size = new System.Drawing.Size(500, 21);
+            this.txtUpdateCode.TabIndex = 146;
             // 
-            // button6
+            // btSendUpdateCode
             // 
-            this.button6.UseVisualStyleBackColor = true;
-            this.button6.Location = new System.Drawing.Point(520, 33);
-            this.button6.Name = "button6";
-            this.button6.Size = new System.Drawing.Size(90, 25);
-            this.button6.TabIndex = 147;
-            this.button6.Text = "发送升级代码";
-            this.button6.Click += new System.EventHandler(this.button6_Click);
+            this.btSendUpdateCode.UseVisualStyleBackColor = true;
+            this.btSendUpdateCode.Location = new System.Drawing.Point(520, 33);
+            this.btSendUpdateCode.Name = "btSendUpdateCode";
+            this.btSendUpdateCode.Size = new System.Drawing.Size(90, 25);
+            this.btSendUpdateCode.TabIndex = 147;
+            this.btSendUpdateCode.Text = "发送升级代码";
+            this.btSendUpdateCode.Click += new System.EventHandler(this.btSendUpdateCode_Click);
             // 
             // tabGuide
             // 
@@ -1776,10 +1776,10 @@ namespace DTU_win7_debugger
             // 
             this.manSendtabPage.UseVisualStyleBackColor = true;
             this.manSendtabPage.Controls.Add(this.labelManSendCnt);
-            this.manSendtabPage.Controls.Add(this.button2);
-            this.manSendtabPage.Controls.Add(this.button3);
+            this.manSendtabPage.Controls.Add(this.btManSendCntClear);
+            this.manSendtabPage.Controls.Add(this.btManSendClear);
             this.manSendtabPage.Controls.Add(this.mainSendTimeBox);
-            this.manSendtabPage.Controls.Add(this.checkBox1);
+            this.manSendtabPage.Controls.Add(this.timerSendChkBox);
             this.manSendtabPage.Controls.Add(this.btManSend);
             this.manSendtabPage.Controls.Add(this.sendHexChkBox);
             this.manSendtabPage.Controls.Add(this.manSendBox);
@@ -1820,16 +1820,16 @@ namespace DTU_win7_debugger
             this.btManSend.Text = "发送";
             this.btManSend.Click += new System.EventHandler(this.btManSend_Click);
             // 
-            // checkBox1
+            // timerSendChkBox
             // 
-            this.checkBox1.AutoSize = true;
-            this.checkBox1.UseVisualStyleBackColor = true;
-            this.checkBox1.Location = new System.Drawing.Point(585, 70);
-            this.checkBox1.Name = "checkBox1";
-            this.checkBox1.Size = new System.Drawing.Size(80, 16);
-            this.checkBox1.TabIndex = 159;
-            this.checkBox1.Text = "定时发送(ms)";
-            this.checkBox1.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+            this.timerSendChkBox.AutoSize = true;
+            this.timerSendChkBox.UseVisualStyleBackColor = true;
+            this.timerSendChkBox.Location = new System.Drawing.Point(585, 70);
+            this.timerSendChkBox.Name = "timerSendChkBox";
+            this.timerSendChkBox.Size = new System.Drawing.Size(80, 16);
+            this.timerSendChkBox.TabIndex = 159;
+            this.timerSendChkBox.Text = "定时发送(ms)";
+            this.timerSendChkBox.CheckedChanged += new System.EventHandler(this.timerSendChkBox_CheckedChanged);
             // 
             // mainSendTimeBox
             // 
@@ -1839,25 +1839,25 @@ namespace DTU_win7_debugger
             this.mainSendTimeBox.TabIndex = 160;
             this.mainSendTimeBox.Text = "1000";
             // 
-            // button3
+            // btManSendClear
             // 
-            this.button3.UseVisualStyleBackColor = true;
-            this.button3.Location = new System.Drawing.Point(585, 120);
-            this.button3.Name = "button3";
-            this.button3.Size = new System.Drawing.Size(60, 25);
-            this.button3.TabIndex = 161;
-            this.button3.Text = "清空";
-            this.button3.Click += new System.EventHandler(this.button3_Click);
+            this.btManSendClear.UseVisualStyleBackColor = true;
+            this.btManSendClear.Location = new System.Drawing.Point(585, 120);
+            this.btManSendClear.Name = "btManSendClear";
+            this.btManSendClear.Size = new System.Drawing.Size(60, 25);
+            this.btManSendClear.TabIndex = 161;
+            this.btManSendClear.Text = "清空";
+            this.btManSendClear.Click += new System.EventHandler(this.btManSendClear_Click);
             // 
-            // button2
+            // btManSendCntClear
             // 
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Location = new System.Drawing.Point(655, 120);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(60, 25);
-            this.button2.TabIndex = 162;
-            this.button2.Text = "清零计数";
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.btManSendCntClear.UseVisualStyleBackColor = true;
+            this.btManSendCntClear.Location = new System.Drawing.Point(655, 120);
+            this.btManSendCntClear.Name = "btManSendCntClear";
+            this.btManSendCntClear.Size = new System.Drawing.Size(60, 25);
+            this.btManSendCntClear.TabIndex = 162;
+            this.btManSendCntClear.Text = "清零计数";
+            this.btManSendCntClear.Click += new System.EventHandler(this.btManSendCntClear_Click);
             // 
             // labelManSendCnt
             // 
@@ -2056,10 +2056,10 @@ namespace DTU_win7_debugger
             this.ClientSize = new System.Drawing.Size(1000, 690);
             this.Controls.Add(this.tabLog);
             this.Controls.Add(this.tabParaBoxes);
-            this.Controls.Add(this.linkLabel2);
-            this.Controls.Add(this.linkLabel1);
-            this.Controls.Add(this.button4);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.linkShop);
+            this.Controls.Add(this.linkWebsite);
+            this.Controls.Add(this.btTxClear);
+            this.Controls.Add(this.btRcvClear);
             this.Controls.Add(this.labelRcvCnt);
             this.Controls.Add(this.btReset);
             this.Controls.Add(this.btIntoCmd);
@@ -2076,9 +2076,9 @@ namespace DTU_win7_debugger
             this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.Form1_MouseDown);
             this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.Form1_MouseMove);
             this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.Form1_MouseUp);
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.dataGridView2)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picDataConvert)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewUart0)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewUart1)).EndInit();
             this.updatetabPage.ResumeLayout(false);
             this.updatetabPage.PerformLayout();
             this.manSendtabPage.ResumeLayout(false);
@@ -2092,17 +2092,17 @@ namespace DTU_win7_debugger
             this.tabGuide.PerformLayout();
             this.tabPageLORA2.ResumeLayout(false);
             this.tabPageLORA2.PerformLayout();
-            this.groupBox5.ResumeLayout(false);
-            this.groupBox5.PerformLayout();
-            this.groupBox4.ResumeLayout(false);
-            this.groupBox4.PerformLayout();
+            this.grpTimeSendUart1.ResumeLayout(false);
+            this.grpTimeSendUart1.PerformLayout();
+            this.grpTimeSendUart0.ResumeLayout(false);
+            this.grpTimeSendUart0.PerformLayout();
             this.panel1.ResumeLayout(false);
             this.tabTimeSend.ResumeLayout(false);
             this.tabTimeSend.PerformLayout();
-            this.groupBox1.ResumeLayout(false);
-            this.groupBox1.PerformLayout();
-            this.groupBox3.ResumeLayout(false);
-            this.groupBox3.PerformLayout();
+            this.grpFormulaUart1.ResumeLayout(false);
+            this.grpFormulaUart1.PerformLayout();
+            this.grpFormulaUart0.ResumeLayout(false);
+            this.grpFormulaUart0.PerformLayout();
             this.plFormula.ResumeLayout(false);
             this.tabPageFormula.ResumeLayout(false);
             this.tabPageFormula.PerformLayout();
@@ -2136,7 +2136,7 @@ namespace DTU_win7_debugger
 
         #endregion
 
-        private System.Windows.Forms.PictureBox pictureBox1;
+        private System.Windows.Forms.PictureBox picDataConvert;
         private System.Windows.Forms.ToolStripMenuItem NowATPwdToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem VersionToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem FileComperToolStripMenuItem;

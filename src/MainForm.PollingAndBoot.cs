@@ -429,10 +429,10 @@ namespace DTU_win7_debugger
             if (e.TabPage.Text != "定时轮询")
                 return;
 
-            for (int i = 0; i < dataGridView1.Rows.Count; i++)
+            for (int i = 0; i < dataGridViewUart0.Rows.Count; i++)
             {
-                dataGridView1[2, i].Value = "写入";
-                dataGridView1[3, i].Value = "删除";
+                dataGridViewUart0[2, i].Value = "写入";
+                dataGridViewUart0[3, i].Value = "删除";
             }
 
             // The flags make sure CellClick is attached once, however often the tab is selected.
@@ -440,25 +440,25 @@ namespace DTU_win7_debugger
             if (dataGridView_clik_add_f[0] == false)
             {
                 dataGridView_clik_add_f[0] = true;
-                dataGridView1.CellClick += new DataGridViewCellEventHandler(DataGridViewCell_Clik);
+                dataGridViewUart0.CellClick += new DataGridViewCellEventHandler(DataGridViewCell_Clik);
             }
             // Every handler unboxes Tag to TimeSendUserData, which throws on a null Tag. So Tag
             // must be set before any button or cell of this grid is used.
-            dataGridView1.Tag = pTimeSendUart0;
+            dataGridViewUart0.Tag = pTimeSendUart0;
 
 
-            for (int i = 0; i < dataGridView2.Rows.Count; i++)
+            for (int i = 0; i < dataGridViewUart1.Rows.Count; i++)
             {
-                dataGridView2[2, i].Value = "写入";
-                dataGridView2[3, i].Value = "删除";
+                dataGridViewUart1[2, i].Value = "写入";
+                dataGridViewUart1[3, i].Value = "删除";
             }
 
             if (dataGridView_clik_add_f[1] == false)
             {
                 dataGridView_clik_add_f[1] = true;
-                dataGridView2.CellClick += new DataGridViewCellEventHandler(DataGridViewCell_Clik);
+                dataGridViewUart1.CellClick += new DataGridViewCellEventHandler(DataGridViewCell_Clik);
             }
-            dataGridView2.Tag = pTimeSendUart1;
+            dataGridViewUart1.Tag = pTimeSendUart1;
         }
 
         void tabParaBoxes_Selected(object sender, TabControlEventArgs e)

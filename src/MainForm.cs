@@ -600,10 +600,10 @@ namespace DTU_win7_debugger
             file_content += g_cmdBoxHTTP.AllParasSave();
             // The arguments are the format, formula and option command names, the JSON format box,
             // the group box holding the formula boxes, their name prefix, then the trigger combo
-            // and two length boxes: txtUartFormula matches txtUartFormula1..10 in groupBox3, and
-            // txtUART1FORMULA matches the UART1 boxes in groupBox1.
-            file_content += FmtParaCmdsGet("UART0DJSONFMT", "UART0FORMULA", "UART0DJSONOPT", txtUartDtJsonFmt, groupBox3, "txtUartFormula", cbtriggeru, txtLen1Uart, txtLen2Uart);
-            file_content += FmtParaCmdsGet("UART1DJSONFMT", "UART1FORMULA", "UART1DJSONOPT", txtUart1DtJsonFmt, groupBox1, "txtUART1FORMULA", cbtrigger1, txtLen1Uart1, txtLen2Uart1);
+            // and two length boxes: txtUartFormula matches txtUartFormula1..10 in grpFormulaUart0, and
+            // txtUART1FORMULA matches the UART1 boxes in grpFormulaUart1.
+            file_content += FmtParaCmdsGet("UART0DJSONFMT", "UART0FORMULA", "UART0DJSONOPT", txtUartDtJsonFmt, grpFormulaUart0, "txtUartFormula", cbtriggeru, txtLen1Uart, txtLen2Uart);
+            file_content += FmtParaCmdsGet("UART1DJSONFMT", "UART1FORMULA", "UART1DJSONOPT", txtUart1DtJsonFmt, grpFormulaUart1, "txtUART1FORMULA", cbtrigger1, txtLen1Uart1, txtLen2Uart1);
 
             SaveFileDialog spdlg = new SaveFileDialog();
             spdlg.FileName = "All_ATcmds.at";
@@ -638,11 +638,11 @@ namespace DTU_win7_debugger
             file_content += g_cmdBoxHTTP.AllCheckedParasSave();
             if (ckuartFmt.Checked)
             {
-                file_content += FmtParaCmdsGet("UART0DJSONFMT", "UART0FORMULA", "UART0DJSONOPT", txtUartDtJsonFmt, groupBox3, "txtUartFormula", cbtriggeru, txtLen1Uart, txtLen2Uart);
+                file_content += FmtParaCmdsGet("UART0DJSONFMT", "UART0FORMULA", "UART0DJSONOPT", txtUartDtJsonFmt, grpFormulaUart0, "txtUartFormula", cbtriggeru, txtLen1Uart, txtLen2Uart);
             }
             if (ckuart1Fmt.Checked)
             {
-                file_content += FmtParaCmdsGet("UART1DJSONFMT", "UART1FORMULA", "UART1DJSONOPT", txtUart1DtJsonFmt, groupBox1, "txtUART1FORMULA", cbtrigger1, txtLen1Uart1, txtLen2Uart1);
+                file_content += FmtParaCmdsGet("UART1DJSONFMT", "UART1FORMULA", "UART1DJSONOPT", txtUart1DtJsonFmt, grpFormulaUart1, "txtUART1FORMULA", cbtrigger1, txtLen1Uart1, txtLen2Uart1);
             }
 
             SaveFileDialog spdlg = new SaveFileDialog();
@@ -700,23 +700,23 @@ namespace DTU_win7_debugger
         private Button btIntoCmd;
         private ToolStripMenuItem 设备ToolStripMenuItem;
         private ToolStripMenuItem IntoCmdSetStrip;
-        private LinkLabel linkLabel1;
-        private LinkLabel linkLabel2;
+        private LinkLabel linkWebsite;
+        private LinkLabel linkShop;
         private Label labelRcvCnt;
-        private Button button1;
+        private Button btRcvClear;
         private ToolStripMenuItem FactoryResetToolStripMenuItem;
         /// <summary>
         /// Its Checked state is mirrored into rxlogstate by its click handler.
         /// </summary>
         private ToolStripMenuItem RxBoxHEXShowToolStripMenuItem;
-        private Button button4;
+        private Button btTxClear;
         private TabPage updatetabPage;
         private TabPage manSendtabPage;
-        private CheckBox checkBox1;
+        private CheckBox timerSendChkBox;
         private TextBox mainSendTimeBox;
         private TextBox manSendBox;
-        private Button button3;
-        private Button button2;
+        private Button btManSendClear;
+        private Button btManSendCntClear;
         private Label labelManSendCnt;
         private CheckBox sendHexChkBox;
         private Button btManSend;
@@ -758,15 +758,15 @@ namespace DTU_win7_debugger
         private Panel panelHTTP;
         private CheckBox HTTPSeletALL;
         private TabPage tabPageLORA2;
-        private Button button6;
+        private Button btSendUpdateCode;
         private Label label2;
-        private TextBox textBox1;
+        private TextBox txtUpdateCode;
         private TabPage tabPageFormula;
         private Panel plFormula;
         /// <summary>
         /// Holds the UART0 formula boxes, which FmtParaCmdsGet finds by the txtUartFormula prefix.
         /// </summary>
-        private GroupBox groupBox3;
+        private GroupBox grpFormulaUart0;
         private Label label31;
         private TextBox txtUartFormula10;
         private Label label32;
@@ -796,7 +796,7 @@ namespace DTU_win7_debugger
         /// <summary>
         /// Holds the UART1 formula boxes, which FmtParaCmdsGet finds by the txtUART1FORMULA prefix.
         /// </summary>
-        private GroupBox groupBox1;
+        private GroupBox grpFormulaUart1;
         private Label label46;
         private TextBox txtLen2Uart1;
         private TextBox txtLen1Uart1;
@@ -839,21 +839,21 @@ namespace DTU_win7_debugger
         private Label label57;
         private TabPage tabTimeSend;
         private Panel panel1;
-        private GroupBox groupBox4;
-        private DataGridView dataGridView1;
+        private GroupBox grpTimeSendUart0;
+        private DataGridView dataGridViewUart0;
         private CheckBox chbopenUartTimSd;
         private Button btInqTimSdUart;
         private Button btSaveTimSdUart;
         private TextBox txtSendTimeUart;
         private Label label58;
         private Button btAddOne;
-        private GroupBox groupBox5;
-        private Button button11;
-        private Button button12;
+        private GroupBox grpTimeSendUart1;
+        private Button btInqTimSdUart1;
+        private Button btSaveTimSdUart1;
         private TextBox txtSendTimeUart1;
         private Label label59;
-        private Button button13;
-        private DataGridView dataGridView2;
+        private Button btAddOneUart1;
+        private DataGridView dataGridViewUart1;
         private CheckBox chbopenUart1TimSd;
         private DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
         private DataGridViewTextBoxColumn dataGridViewTextBoxColumn2;
@@ -940,7 +940,7 @@ namespace DTU_win7_debugger
         /// save.
         /// </summary>
         private CheckBox ckuartFmt;
-        private CheckBox checkBox14;
+        private CheckBox ckAllFmt;
         private Label label21;
         private TextBox txtrsptimlora;
         private Label label20;

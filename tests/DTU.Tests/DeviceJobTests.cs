@@ -69,7 +69,7 @@ public class DeviceJobTests
         ComboBox trigger = App.Get<ComboBox>("cbtriggeru");
         App.Ui(() =>
         {
-            App.Get<CheckBox>("checkBox14").Checked = true;
+            App.Get<CheckBox>("ckAllFmt").Checked = true;
             f2.Text = "D2+1";
             fmt1.Text = "{h:%0}";
             trigger.SelectedIndex = 2;
@@ -92,7 +92,7 @@ public class DeviceJobTests
     {
         App.Drain();
         SelectTab("tabTimeSend");
-        DataGridView grid = App.Get<DataGridView>("dataGridView1");
+        DataGridView grid = App.Get<DataGridView>("dataGridViewUart0");
         Action<int, int> cell = (col, row) => App.Ui(() => App.Call(App.Form, "DataGridViewCell_Clik", grid, new DataGridViewCellEventArgs(col, row)));
         App.Ui(() => App.Get<Button>("btInqTimSdUart").PerformClick());
         Assert.True(App.Wait(() => "010300000001840A".Equals(grid[1, 0].Value)));
@@ -150,7 +150,7 @@ public class DeviceJobTests
         App.Drain();
         TextBox box = App.Get<TextBox>("manSendBox");
         Label count = App.Get<Label>("labelManSendCnt");
-        App.Click("button2_Click");
+        App.Click("btManSendCntClear_Click");
         App.Ui(() => box.Text = "AT\r\n");
         App.Click("btManSend_Click");
         Assert.Equal("发送字节数：4", App.Ui(() => count.Text));

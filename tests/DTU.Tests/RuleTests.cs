@@ -85,7 +85,7 @@ public class RuleTests
         TextBox fmt = App.Get<TextBox>("txtUartDtJsonFmt"), f10 = App.Get<TextBox>("txtUartFormula10"), len2 = App.Get<TextBox>("txtLen2Uart");
         ComboBox trigger = App.Get<ComboBox>("cbtriggeru");
         App.Ui(() => { fmt.Text = "{t:%0,u:%1}"; f10.Text = "D9*2"; trigger.SelectedIndex = 1; len2.Text = "9"; });
-        string saved = App.Ui(() => (string)App.Call(App.Form, "FmtParaCmdsGet", "UART0DJSONFMT", "UART0FORMULA", "UART0DJSONOPT", fmt, App.Get<GroupBox>("groupBox3"), "txtUartFormula", trigger, App.Get<TextBox>("txtLen1Uart"), len2));
+        string saved = App.Ui(() => (string)App.Call(App.Form, "FmtParaCmdsGet", "UART0DJSONFMT", "UART0FORMULA", "UART0DJSONOPT", fmt, App.Get<GroupBox>("grpFormulaUart0"), "txtUartFormula", trigger, App.Get<TextBox>("txtLen1Uart"), len2));
         Assert.Contains("AT+UART0DJSONFMT=\"{t:value=%0,u:value=%1}\"\r\n", saved);
         App.Ui(() => { fmt.Text = ""; f10.Text = ""; trigger.SelectedIndex = 0; len2.Text = ""; });
         foreach (string line in saved.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries))
