@@ -1131,10 +1131,10 @@ namespace DTU_win7_debugger
 		private void InitializeComponent()
 		{
 			SuspendLayout();
-			base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 12f);
-			base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			base.Name = "AT_Cmd";
-			base.Size = new System.Drawing.Size(389, 203);
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 12f);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.Name = "AT_Cmd";
+			this.Size = new System.Drawing.Size(389, 203);
 			ResumeLayout(false);
 		}
 	}

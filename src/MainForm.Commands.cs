@@ -713,8 +713,8 @@ namespace DTU_win7_debugger
         /// </summary>
         string FmtParaCmdsGet(string swjfmt, string swformula, string opt, TextBox txtjson, GroupBox grpFormula, string formula, ComboBox trigger, TextBox len1, TextBox len2)
         {
-            string AllPraras = "";
-            AllPraras += "AT+" + swjfmt + "=\"" + txtjson.Text.Replace("%", "value=%") + "\"\r\n";
+            string allParas = "";
+            allParas += "AT+" + swjfmt + "=\"" + txtjson.Text.Replace("%", "value=%") + "\"\r\n";
             int ptr = 1;
             int set_f = 0;
             do
@@ -737,7 +737,7 @@ namespace DTU_win7_debugger
                         {
 
                         } while (set_f == 0);
-                        AllPraras = AllPraras + "AT+" + swformula + "=" + (ptr - 1) + ",\"" + txt + "\"\r\n";
+                        allParas = allParas + "AT+" + swformula + "=" + (ptr - 1) + ",\"" + txt + "\"\r\n";
                     }
                 }
                 ptr++;
@@ -749,9 +749,9 @@ namespace DTU_win7_debugger
             str += selects[trigger.SelectedIndex] + ","
             + len1.Text + ","
             + len2.Text;
-            AllPraras += "AT+" + opt + "=" + str + "\r\n";
+            allParas += "AT+" + opt + "=" + str + "\r\n";
 
-            return AllPraras;
+            return allParas;
         }
         /// <summary>
         /// Sends the template, all ten formulas (an empty box sends "", which clears that index on

@@ -125,8 +125,8 @@ namespace DTU_win7_debugger
 
             if (rcvstr.IndexOf(",") > 0)
             {
-                string str1 = rcvstr.Substring(0, rcvstr.IndexOf(","));
-                update.UpdateText(rspTimTxtBox, str1);
+                string rspTime = rcvstr.Substring(0, rcvstr.IndexOf(","));
+                update.UpdateText(rspTimTxtBox, rspTime);
                 rcvstr = rcvstr.Substring(rcvstr.IndexOf(",") + 1);
             }
             // Whatever is left up to the first line break is the poll time. If it is not an
@@ -134,8 +134,8 @@ namespace DTU_win7_debugger
             rcvstr = rcvstr.Substring(0, rcvstr.IndexOf("\r\n"));
             try
             {
-                int num1 = Convert.ToInt32(rcvstr);
-                update.UpdateText(pollTimTxtBox, num1.ToString());
+                int pollTime = Convert.ToInt32(rcvstr);
+                update.UpdateText(pollTimTxtBox, pollTime.ToString());
             }
             catch
             {
@@ -750,20 +750,20 @@ namespace DTU_win7_debugger
             rcvstr = rcvstr.Substring(rcvstr.IndexOf("+" + cmd + ":") + ("+" + cmd + ":").Length);
             while (true)
             {
-                string str1;
+                string field;
 
                 int ls = rcvstr.IndexOf(",");
                 if (ls < 0)
                 {
                     //最后一个参数
-                    str1 = rcvstr.Replace("\r\n", "");
+                    field = rcvstr.Replace("\r\n", "");
                 }
                 else
                 {
-                    str1 = rcvstr.Substring(0, ls);
+                    field = rcvstr.Substring(0, ls);
                 }
 
-                val.Add(str1);
+                val.Add(field);
 
                 //没有','结束
                 if (ls < 0)

@@ -224,10 +224,10 @@ namespace DTU_win7_debugger
             {
                 parasmap = new Map(paraslist);
             }
-            Assembly assese = Assembly.GetExecutingAssembly();
+            Assembly assembly = Assembly.GetExecutingAssembly();
             // The base name must equal the project's resource namespace plus Resources, or
             // GetString cannot find guidinfos.
-            ResourceManager rm = new ResourceManager("DTU_win7_debugger.Properties.Resources", assese);  
+            ResourceManager rm = new ResourceManager("DTU_win7_debugger.Properties.Resources", assembly);  
 
             string temp = rm.GetString("guidinfos");
             string rsts;
@@ -335,7 +335,7 @@ namespace DTU_win7_debugger
         /// (110,45), so the window moves by (10,-5).
         /// </summary>
         int winPx, winPy, mousePx, mousePy;
-        private void Form1_MouseDown(object sender, MouseEventArgs e)
+        private void MainForm_MouseDown(object sender, MouseEventArgs e)
         {
             mouseDown = true;
             winPx = this.Location.X;//窗体左上角xy坐标
@@ -344,12 +344,12 @@ namespace DTU_win7_debugger
             mousePy = Control.MousePosition.Y;
         }
 
-        private void Form1_MouseUp(object sender, MouseEventArgs e)
+        private void MainForm_MouseUp(object sender, MouseEventArgs e)
         {
             mouseDown = false;//改变mouseDown为false
         }
 
-        private void Form1_MouseMove(object sender, MouseEventArgs e)
+        private void MainForm_MouseMove(object sender, MouseEventArgs e)
         {
             if (mouseDown)
             {
@@ -600,8 +600,8 @@ namespace DTU_win7_debugger
             file_content += g_cmdBoxHTTP.AllParasSave();
             // The arguments are the format, formula and option command names, the JSON format box,
             // the group box holding the formula boxes, their name prefix, then the trigger combo
-            // and two length boxes: txtUartFormula matches txtUartFormula1..10 in grpFormulaUart0, and
-            // txtUART1FORMULA matches the UART1 boxes in grpFormulaUart1.
+            // and two length boxes: txtUartFormula matches txtUartFormula1..10 in grpFormulaUart0,
+            // and txtUART1FORMULA matches the UART1 boxes in grpFormulaUart1.
             file_content += FmtParaCmdsGet("UART0DJSONFMT", "UART0FORMULA", "UART0DJSONOPT", txtUartDtJsonFmt, grpFormulaUart0, "txtUartFormula", cbtriggeru, txtLen1Uart, txtLen2Uart);
             file_content += FmtParaCmdsGet("UART1DJSONFMT", "UART1FORMULA", "UART1DJSONOPT", txtUart1DtJsonFmt, grpFormulaUart1, "txtUART1FORMULA", cbtrigger1, txtLen1Uart1, txtLen2Uart1);
 

@@ -12,7 +12,7 @@ namespace DTU_win7_debugger
         /// Resolves a missing assembly from the manifest resource "DTU_win7_debugger.&lt;simple
         /// name&gt;.dll". Returning null lets the normal load failure go ahead.
         /// </summary>
-        static ResolveEventHandler bm = delegate(object sender, ResolveEventArgs args)
+        static ResolveEventHandler embeddedAssemblyResolve = delegate(object sender, ResolveEventArgs args)
         { 
             string dllName = "DTU_win7_debugger." + new AssemblyName(args.Name).Name + ".dll"; 
             Assembly executingAssembly = Assembly.GetExecutingAssembly(); 
@@ -33,7 +33,7 @@ namespace DTU_win7_debugger
         {
             // This must be registered before MainForm is created so its library references can be
             // resolved.
-            AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(bm);
+            AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(embeddedAssemblyResolve);
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new MainForm());

@@ -86,10 +86,10 @@ namespace DTU_win7_debugger
             byte save = data[len - 1];
             for (int i = 0; i < len; i++)
             {
-                byte builder = (byte)data[i];
+                byte cur = data[i];
                 data[i] = (byte)(save << (8 - r));
-                data[i] |= (byte)(builder >> r);
-                save = builder;
+                data[i] |= (byte)(cur >> r);
+                save = cur;
             }
         }
 
@@ -108,14 +108,14 @@ namespace DTU_win7_debugger
             byte save2 = data[(len > 1) ? 1 : 0];
             for (int i = 0; i < len; i++)
             {
-                byte builder = (byte)data[i];
+                byte cur = data[i];
                 // The last byte takes its low bits from the original data[0], held in save1
                 // because data[0] was overwritten on the first pass.
                 if (i == len - 1)
                     save2 = save1;
                 else
-                    save2 = (byte)data[i + 1];
-                data[i] = (byte)(builder << l);
+                    save2 = data[i + 1];
+                data[i] = (byte)(cur << l);
                 data[i] |= (byte)(save2 >> (8 - l));
             }
         }
