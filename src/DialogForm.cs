@@ -352,7 +352,7 @@ namespace DTU_win7_debugger
 
         private System.Windows.Forms.TextBox txtDeviceId;
 
-        private void label3_Click(object sender, EventArgs e)
+        private void OK_Click(object sender, EventArgs e)
         {
             // Detaching the text box before Close keeps it from being disposed with the form's
             // child controls, so the caller can still read it.
@@ -360,12 +360,12 @@ namespace DTU_win7_debugger
             this.Close();
         }
 
-        private void label3_MouseEnter(object sender, EventArgs e)
+        private void OK_MouseEnter(object sender, EventArgs e)
         {
             this.OK.BackColor = Color.Red;
         }
 
-        private void label3_MouseLeave(object sender, EventArgs e)
+        private void OK_MouseLeave(object sender, EventArgs e)
         {
             this.OK.BackColor = Color.MistyRose;
         }
@@ -436,9 +436,9 @@ namespace DTU_win7_debugger
             this.OK.TabIndex = 8;
             this.OK.Text = "确定";
             this.OK.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.OK.Click += new System.EventHandler(this.label3_Click);
-            this.OK.MouseEnter += new System.EventHandler(this.label3_MouseEnter);
-            this.OK.MouseLeave += new System.EventHandler(this.label3_MouseLeave);
+            this.OK.Click += new System.EventHandler(this.OK_Click);
+            this.OK.MouseEnter += new System.EventHandler(this.OK_MouseEnter);
+            this.OK.MouseLeave += new System.EventHandler(this.OK_MouseLeave);
             // 
             // title
             // 

@@ -176,7 +176,7 @@ namespace DTU_win7_debugger
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "显示或隐藏参数";
             this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.Form_MouseDown);
-            this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.paraCfgForm_MouseMove);
+            this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.Form_MouseMove);
             this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.Form_MouseUp);
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -374,7 +374,7 @@ namespace DTU_win7_debugger
         /// <summary>
         /// ... 拖拉窗口处理 ...
         /// </summary>
-        private void paraCfgForm_MouseMove(object sender, MouseEventArgs e)
+        private void Form_MouseMove(object sender, MouseEventArgs e)
         {
             if (mouseDown == true)
             {
